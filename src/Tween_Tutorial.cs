@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Tween_Tutorial : MonoBehaviour
+{
+    public static Tween_Tutorial myScript;
+    public GameObject BlackAlpha;
+    public GameObject[] Btns;
+
+    void Awake()
+    {
+        myScript = this;
+    }
+    public void Tween_In()
+    {
+        GameManager.myScript.m_GameState = GameManager.e_GameState.None;
+        Swipe_Controller.myScript.Is_Swipe = false;
+        AlphaScript.AlphFade(BlackAlpha, 1f, 0.5f, 0.0f, iTween.EaseType.linear, true);
+        for (int i = 0; i < Btns.Length; i++)
+        {
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.2f, "delay", (i + 0.1) / 10, "easeType", iTween.EaseType.linear, "islocal", true));
+        }
+        PlayerPrefs.SetString(MyGamePrefs.IsNeedTut, "Done");
+        if (SoundsManager.myScript != null)
+        {
+            SoundsManager.myScript.PlaySound(SoundsManager.Sounds.BtnAct);
+        }
+    }
+    public void Tween_Out()
+    {
+        BlackAlpha.gameObject.SetActive(false);
+    }
+}
