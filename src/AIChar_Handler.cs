@@ -277,7 +277,7 @@ public class AIChar_Handler : MonoBehaviour
 			else if (GameManager.myScript.GameMode == GameManager.GameModes.Story || 
 				GameManager.myScript.GameMode == GameManager.GameModes.Tutorial)
 			{
-				if (Level_Manager.myScript.mg_Levels [PlayerPrefs.GetInt (MyGamePrefs.Selected_Level) - 1].GetComponent<Level_Info> ().m_LevelType == Level_Info.e_LevelType.All_Together && 
+				if (Level_Manager.myScript.mg_Levels [PlayerPrefs.GetInt (MyGamePrefs.Selected_Level) - 1].GetComponent<Level_Info> ().m_LevelType == Level_Info.e_LevelType.One_By_One && 
 				    m_AIState != e_AIState.AI_Dead)
 				{
 					EnemyFunctionality ();
@@ -373,6 +373,12 @@ public class AIChar_Handler : MonoBehaviour
 				}
 			}
 		}
+		else if (StartFight && m_AIState != e_AIState.AI_Dead)
+		{
+			// Already at the fight point (after a resume): the attack loop starts again here.
+			StartCoroutine (Start_Fight (0.1f));
+			StartFight = false;
+		}
 	}
 
 	public void SetTrigger_AIAnim ()
@@ -467,7 +473,7 @@ public class AIChar_Handler : MonoBehaviour
 				if (GameManager.myScript.GameMode == GameManager.GameModes.Story ||
 				    GameManager.myScript.GameMode == GameManager.GameModes.Tutorial)
 				{
-					if (Level_Info.myScript.m_LevelType == Level_Info.e_LevelType.All_Together)
+					if (Level_Info.myScript.m_LevelType == Level_Info.e_LevelType.One_By_One)
 					{
 						AIChar_Generator.myScript.Instantiate_AIChar ();
 						Invoke ("Disable_Char", 2f);

@@ -353,11 +353,12 @@ public class AdsManager : ReadXML {
 
     public void ShareCallback ()
     {
-        // The bonus depends only on the SharedAlready key. The toast and the OnReturn notice run
-        // either way.
+        // The bonus is paid once: the SharedAlready key is written with it. The toast and the
+        // OnReturn notice run either way.
         if(!IsShared)
         {
             AddCoins(shareBonus);
+            PlayerPrefs.SetString("SharedAlready", "Done");
         }
         ExternalInterfaceHandler.Instance.OnReturn(eBUTTON_CALL_STATE.None, string.Empty);
         ShowToast("Congratulations..! Game Shared Successfully..");        

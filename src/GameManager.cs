@@ -245,8 +245,8 @@ public class GameManager : MonoBehaviour
             Player_Male2.gameObject.SetActive(true);
             PlayArea_Controller.myScript.MyPlayer = Player_Male2;
             PStamina = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM);
-            PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSpider);
-            PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSpider);
+            PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSuperMan);
+            PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSuperMan);
             PlayArea_Controller.myScript.MyAnimator = PlayArea_Controller.myScript.MyPlayer.GetComponent<Animator>();
         }
         else
@@ -256,8 +256,8 @@ public class GameManager : MonoBehaviour
             Player_Male2.gameObject.SetActive(false);
             PlayArea_Controller.myScript.MyPlayer = Player_Male;
             PStamina = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM2);
-            PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSuperMan);
-            PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSuperMan);
+            PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSpider);
+            PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSpider);
             PlayArea_Controller.myScript.MyAnimator = PlayArea_Controller.myScript.MyPlayer.GetComponent<Animator>();
         }
 
@@ -337,12 +337,22 @@ public class GameManager : MonoBehaviour
             Player_Female.gameObject.SetActive(false);
             Player_Male.gameObject.SetActive(true);
             Player_Male2.gameObject.SetActive(false);
+            PlayArea_Controller.myScript.MyPlayer = Player_Male;
+            PlayArea_Controller.myScript.MyAnimator = Player_Male.GetComponent<Animator>();
+            PStamina = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM2);
+            PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSpider);
+            PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSpider);
         }
         else if (PlayerPrefs.GetInt(MyGamePrefs.SelectedPlayer) == 2)
         {
             Player_Female.gameObject.SetActive(false);
             Player_Male.gameObject.SetActive(false);
             Player_Male2.gameObject.SetActive(true);
+            PlayArea_Controller.myScript.MyPlayer = Player_Male2;
+            PlayArea_Controller.myScript.MyAnimator = Player_Male2.GetComponent<Animator>();
+            PStamina = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM);
+            PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSuperMan);
+            PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSuperMan);
         }
 
         Tween_PlayArea.myScript.Tween_In();
@@ -483,8 +493,8 @@ public class GameManager : MonoBehaviour
         if (GameMode == GameModes.Story)
         {
             Tween_GameResumeLife.myScript.Tween_Out();
-            GameManager.myScript.m_GameState = e_GameState.LevelFail;
             Call_LF(100);
+            GameManager.myScript.m_GameState = e_GameState.LevelFail;
             Tween_PlayArea.myScript.Tween_Out();
         }
         else
@@ -570,6 +580,7 @@ public class GameManager : MonoBehaviour
                 {
                     TimerScript.myScript.TimerCanRun = false;
                 }
+                return;
             }
             else if (GameMode == GameModes.Story)
             {
@@ -585,6 +596,7 @@ public class GameManager : MonoBehaviour
                 Tween_LC.myScript.Invoke("Tween_In", 1f);
                 if (ExternalInterfaceHandler.Instance)
                     ExternalInterfaceHandler.Instance.OnAdsRelatedCalls(eADS_STATE.LevelFailed, PlayerPrefs.GetInt(MyGamePrefs.Selected_Level));
+                return;
             }
         }
 
@@ -860,7 +872,7 @@ public class GameManager : MonoBehaviour
             case eBUTTON_CALL_STATE.Rate:
                 break;
             case eBUTTON_CALL_STATE.UnlockAllLevels:
-                LevelSelManager.myScript.UnlckAllLevels();
+                PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 30);
                 break;
             case eBUTTON_CALL_STATE.RemoveAds:
                 break;

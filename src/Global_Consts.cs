@@ -166,7 +166,9 @@ public enum eBUTTON_CALL_STATE {
 	Unlock_SP1,
 	Unlock_SP2,
 	Unlock_SP3,
-	Unlock_SP4
+	Unlock_SP4,
+	LevelSelect,
+	RemoveAds
 }
 
 public enum eCAMERA_MODE {

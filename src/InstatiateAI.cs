@@ -89,7 +89,9 @@ public class InstatiateAI : MonoBehaviour
 										}
 								}
 						} else {
-								int ran = Random.Range (0, LWaitpos.Count);
+								int ran;
+								do ran = Random.Range (0, LWaitpos.Count);
+								while (LWaitpos [ran].GetComponent<WaitPos> ().CurrentObj == null);
 								LWaitpos [ran].GetComponent<WaitPos> ().Slot_Status = WaitPos.SlotStatus.Free;
 								AttackingAI.Add (LWaitpos [ran].GetComponent<WaitPos> ().CurrentObj);
 								WaitingAIL.Remove (LWaitpos [ran].GetComponent<WaitPos> ().CurrentObj);
@@ -115,7 +117,9 @@ public class InstatiateAI : MonoBehaviour
 										}
 								}
 						} else {
-								int ran = Random.Range (0, RWaitpos.Count);
+								int ran;
+								do ran = Random.Range (0, RWaitpos.Count);
+								while (RWaitpos [ran].GetComponent<WaitPos> ().CurrentObj == null);
 								RWaitpos [ran].GetComponent<WaitPos> ().Slot_Status = WaitPos.SlotStatus.Free;
 								AttackingAI.Add (RWaitpos [ran].GetComponent<WaitPos> ().CurrentObj);
 								WaitingAIR.Remove (RWaitpos [ran].GetComponent<WaitPos> ().CurrentObj);

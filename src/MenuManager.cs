@@ -1,6 +1,6 @@
 /*
- * Runs the main menu scene and keeps the player's coin total on screen. Start resets the hashed
- * progress values, picks which fighter to show, then opens a panel based on the static
+ * Runs the main menu scene and keeps the player's coin total on screen. Start seeds the hashed
+ * progress values when they are absent, picks which fighter to show, then opens a panel based on the static
  * MyGamePrefs.CameFrom marker and clears it. It also queues the welcome popup, the daily-bonus
  * check and a delayed ad, price and discount pass. Button presses arrive as name strings in
  * OnBtnClick and are handed to ExternalInterfaceHandler, and LoadGame maps a level number to one
@@ -62,9 +62,9 @@ public class MenuManager : MonoBehaviour
     void Start()
     {
         // Runs only when the hashing helper is present, and then writes starting values for stars,
-        // fail counts, unlocked level, selected level, power-ups and coins each time this scene
-        // starts; both strings are thirty characters long, matching the thirty levels that
-        // LoadGame and VideoSucces_UnlockLevel handle.
+        // fail counts, unlocked level, selected level, power-ups and coins, each only when its key
+        // is still absent, so saved progress is kept; both strings are thirty characters long,
+        // matching the thirty levels that LoadGame and VideoSucces_UnlockLevel handle.
         if (RS_SetPrefsHash.myScript != null)
         {
             RS_SetPrefsHash.myScript.SetHashPrefs_String(MyGamePrefs.LevelStars, "000000000000000000000000000000");
@@ -147,6 +147,7 @@ public class MenuManager : MonoBehaviour
         // The ad, discount and price pass runs at 2.1 s, just after the 2 s welcome popup invoke.
         Invoke("Call_MenuAd", 2.1f);
         Check_RateEnableBtn();
+        CheckSignInDelay();
     }
 
     /// <summary>

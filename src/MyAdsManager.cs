@@ -46,7 +46,7 @@ public class MyAdsManager : MonoBehaviour {
     /// Used as a PlayerPrefs key: InAppSucces writes it when the last product is bought, and
     /// Check_DiscountPopUp treats the key's presence as the discount already purchased.
     /// </summary>
-    public static string IsDiscPurhcased;
+    public static string IsDiscPurhcased = "IsDiscPurhcasedA";
 
     private void Awake()
     {

@@ -188,7 +188,7 @@ public class Swipe_Controller : MonoBehaviour
                         Swipe_Direction = Swipe.Up;
                          DefaultState();
                     }
-                    else if (currentSwipe.y < 100 && currentSwipe.x > -100 && currentSwipe.x < 100)
+                    else if (currentSwipe.y < -100 && currentSwipe.x > -100 && currentSwipe.x < 100)
                     {
                         if (Input.mousePosition.x > Screen.width / 2)
                         {

@@ -51,7 +51,7 @@ public class Tween_LF : MonoBehaviour
             }
             else if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
             {
-                if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM2) < 5)
+                if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM) < 5)
                 {
                     if (Tween_UpgradeReminder.myScript != null)
                     {
@@ -61,7 +61,7 @@ public class Tween_LF : MonoBehaviour
             }
             else
             {
-                if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM) < 5)
+                if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM2) < 5)
                 {
                     if (Tween_UpgradeReminder.myScript != null)
                     {

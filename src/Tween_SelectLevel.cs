@@ -57,19 +57,19 @@ public class Tween_SelectLevel : MonoBehaviour
         {
             _temp = 2;
         }
-        if (PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) > 10 && PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) <= 14)
+        if (PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) > 10 && PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) <= 15)
         {
             _temp = 3;
         }
-        if (PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) > 14 && PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) <= 19)
+        if (PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) > 15 && PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) <= 20)
         {
             _temp = 4;
         }
-        if (PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) >= 20 && PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) <= 24)
+        if (PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) > 20 && PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) <= 25)
         {
             _temp = 5;
         }
-        if (PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) >= 25 && PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) <= 29)
+        if (PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) > 25 && PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) <= 30)
         {
             _temp = 6;
         }

@@ -62,6 +62,19 @@ public class UpgradeManager : MonoBehaviour {
 			RS_SetPrefsHash.myScript.SetHashPrefs_Int (MyGamePrefs.UnlockSpecialPowerAt [2], 15);
 			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_JacketsM, "100000");
 			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_JacketsM2, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_HairM, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_TattooM, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_GloveM, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_ShoeM, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_HairM2, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_TattooM2, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_GloveM2, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_ShoeM2, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_HairF, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_JacketsF, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_TattooF, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_GloveF, "100000");
+			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_ShoeF, "100000");
 			RS_SetPrefsHash.myScript.SetHashPrefs_Int (MyGamePrefs.Upgrade_JacketsM_Sel, 0);
 			RS_SetPrefsHash.myScript.SetHashPrefs_Int (MyGamePrefs.Upgrade_JacketsM2_Sel, 0);
 
@@ -248,6 +261,7 @@ public class UpgradeManager : MonoBehaviour {
 		PlayerPrefs.SetInt (MyGamePrefs.SelectedPlayer, 1);
 		Btn_Selector.transform.SetParent (Btn_SelectSpiderMan.transform);
 		Btn_Selector.transform.localPosition = new Vector3 (0, 2.99f, 0);
+		Tween_UpgradeM.myScript.CameFrom = "";
 		Tween_UpgradeM.myScript.Tween_Out ();
 		Tween_UpgradeM2.myScript.Tween_In ("Other");
 	}
@@ -255,6 +269,7 @@ public class UpgradeManager : MonoBehaviour {
 		PlayerPrefs.SetInt (MyGamePrefs.SelectedPlayer, 2);
 		Btn_Selector.transform.SetParent (Btn_SelectSuperMan.transform);
 		Btn_Selector.transform.localPosition = new Vector3 (0, 2.99f, 0);
+		Tween_UpgradeM2.myScript.CameFrom = "";
 		Tween_UpgradeM2.myScript.Tween_Out ();
 		Tween_UpgradeM.myScript.Tween_In ("Other");
 	}

@@ -75,8 +75,19 @@ public class Upgrade_HealthCharSuperMan : MonoBehaviour {
 	}
 
 	//START HEALTH UPGRADE VIDEO RELATED STUFF
-	public void Call_VideoStaminaM () {
+	public void Call_VideoStaminaM()
+	{
+		ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
 	}
+
+	void VideoCallback(eBUTTON_CALL_STATE _state)
+	{
+		if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds)
+		{
+			VidoeSucceseCheck_HealthSpider();
+		}
+	}
+
 	public void VidoeSucceseCheck_HealthSpider () {
 		string s = PlayerPrefs.GetString (VideoCount_HealthUpPref2);
 		char[] VideoData = s.ToCharArray ();

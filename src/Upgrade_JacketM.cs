@@ -133,7 +133,7 @@ public class Upgrade_JacketM : MonoBehaviour
             {
                 Btn_FB.SetActive(false);
                 Btn_JacketVideo.gameObject.SetActive(true);
-                Text_JacketVideo.text = string.Empty + UnloChars_VideoCount_Coat[Count_IJacket - 2];
+                Text_JacketVideo.text = string.Empty + UnloChars_VideoCount_Coat[Count_IJacket - 1];
                 Btn_JacketBuy.SetActive(false);
                 Btn_EquipJacket.gameObject.SetActive(false);
                 Btn_EquipedJacket.gameObject.SetActive(false);
@@ -143,7 +143,7 @@ public class Upgrade_JacketM : MonoBehaviour
                 Btn_FB.SetActive(false);
                 Btn_JacketVideo.gameObject.SetActive(false);
                 Text_PriceJacketM.text = string.Empty + Price_JacketsM[Count_IJacket - 2];
-                Text_JacketVideo.text = string.Empty + UnloChars_VideoCount_Coat[Count_IJacket - 2];
+                Text_JacketVideo.text = string.Empty + UnloChars_VideoCount_Coat[Count_IJacket - 1];
                 Btn_EquipJacket.gameObject.SetActive(false);
                 Btn_EquipedJacket.gameObject.SetActive(false);
             }

@@ -60,6 +60,7 @@ public class Upgrade_ShieldvalSuperMan : MonoBehaviour
 				CurrentShieldval=5;
 				PlayerPrefs.SetInt(MyGamePrefs.Upgrade_ShieldvalSuperMan,(CurrentShieldval));
 				Text_ShieldValue.text=(""+PlayerPrefs.GetInt(MyGamePrefs.Upgrade_ShieldvalSuperMan));
+				Check_Text();
 				Set_CurrentShieldval();
 				UpgradeManager.myScript.PopUp_UnlockedUpgrade();
 			}

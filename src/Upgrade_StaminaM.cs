@@ -92,7 +92,17 @@ public class Upgrade_StaminaM : MonoBehaviour {
 
 	public void Call_VideoStaminaM()
 	{
+		ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
 	}
+
+	void VideoCallback(eBUTTON_CALL_STATE _state)
+	{
+		if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds)
+		{
+			VidoeSucceseCheck_StaminaM();
+		}
+	}
+
 
 	public void VidoeSucceseCheck_StaminaM()
 	{

@@ -1,0 +1,168 @@
+/*
+ * The start: plays the Unity player's part for this game. It creates the persistent managers
+ * once, registers a builder for each scene, loads the Menu and runs frames, reading one command
+ * a line from standard input (see README). The data folder that keeps PlayerPrefs is the
+ * `--data DIR` option or the GAME_DATA environment variable.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class GameStart
+{
+    public static readonly string[] Themes = { "F_Theme_1", "F_Theme_2", "F_Theme_3", "F_Theme_4", "F_Theme_5", "F_Theme_6" };
+
+    public static void Main(string[] args)
+    {
+        int i = Array.IndexOf(args, "--data");
+        string data = i >= 0 && i + 1 < args.Length ? args[i + 1] : Environment.GetEnvironmentVariable("GAME_DATA") ?? "playerdata";
+        Boot(data);
+        string line;
+        while ((line = Console.ReadLine()) != null)
+            if (!Command(line)) break;
+        PlayerPrefs.Save();
+    }
+
+    /// <summary>Starts the game afresh with PlayerPrefs kept in the given folder, and opens the Menu.</summary>
+    public static void Boot(string dataFolder)
+    {
+        Engine.Reset();
+        B.Panels.Clear();
+        PlayerPrefs.DataFolder = dataFolder;
+        Animator.StateEntered = Contacts.OnStateEntered;
+        Engine.RegisterScene("Menu", MenuScene.Build);
+        Engine.RegisterScene("Loading", LoadingScene.Build);
+        foreach (string t in Themes) Engine.RegisterScene(t, ThemeScene.Build);
+        Engine.Build(Persistent);
+        Engine.LoadScene("Menu");
+        Engine.FlushSceneLoad();
+        Engine.Run(1f);
+    }
+
+    /// <summary>What lives across scenes on the phone: the ad, billing, sign-in and phone layers and the game's own managers.</summary>
+    static void Persistent()
+    {
+        GameObject go = B.Obj("AdsManager");
+        go.AddComponent<AdsManager>();
+        go.AddComponent<MyAdsManager>();
+        go.AddComponent<AndroidExternalInterfaceHandler>();
+        go.AddComponent<SoundsManager>();
+        go.AddComponent<UtilityRS>();
+        go.AddComponent<FacebookHandler>();
+        go.AddComponent<RS_SetPrefsHash>();
+        go.AddComponent<AchievementUnlockHandler>();
+        go.AddComponent<SocialButtonEvents>();
+        go.AddComponent<AdmobHandler>();
+        go.AddComponent<UnityVideoHandler>();
+        go.AddComponent<VungleAdsHandler>();
+        go.AddComponent<MoreGamesPopupHandler>();
+        go.AddComponent<PlayGameServicesHandler>();
+        go.AddComponent<CaltaVoLibHandler>();
+        go.AddComponent<BigCodeLibHandler>();
+        go.AddComponent<Purchaser>();
+        UnityEngine.Object.DontDestroyOnLoad(go);
+    }
+
+    /// <summary>Runs one command; false once the player quits.</summary>
+    public static bool Command(string line)
+    {
+        string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length == 0) return true;
+        switch (w[0])
+        {
+            case "quit": PlayerPrefs.Save(); return false;
+            case "wait": Engine.Run(F(w[1])); break;
+            case "show": Engine.Print(Show()); break;
+            case "tap": Tap(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); Engine.Frame(); break;
+            case "answer":
+                if (CaltaVoLibHandler.Instance != null && CaltaVoLibHandler.Instance.HasPendingAlert)
+                    CaltaVoLibHandler.Instance.Answer(line.Trim().Substring(6).Trim());
+                else Engine.Print("no dialog is open");
+                Engine.Frame();
+                break;
+            case "touch":
+                Input.Feed(TouchPhase.Began, F(w[1]), F(w[2]));
+                Input.Feed(TouchPhase.Ended, F(w[1]), F(w[2]));
+                Settle();
+                break;
+            case "swipe":
+                float x1 = F(w[1]), y1 = F(w[2]), x2 = F(w[3]), y2 = F(w[4]);
+                Input.Feed(TouchPhase.Began, x1, y1);
+                for (int i = 1; i <= 6; i++) Input.Feed(TouchPhase.Moved, x1 + (x2 - x1) * i / 6, y1 + (y2 - y1) * i / 6);
+                Input.Feed(TouchPhase.Ended, x2, y2);
+                Settle();
+                break;
+            default: Engine.Print("unknown command: " + w[0]); break;
+        }
+        return true;
+    }
+
+    static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+    static void Settle()
+    {
+        while (Input.Busy) Engine.Frame();
+        Engine.Frame();
+    }
+
+    /// <summary>Presses the on-screen button wired to Class.Method on an active object.</summary>
+    static void Tap(string handler, string arg)
+    {
+        int dot = handler.LastIndexOf('.');
+        Type type = dot > 0 ? typeof(GameStart).Assembly.GetType(handler.Substring(0, dot)) : null;
+        MethodInfo[] ms = type == null ? new MethodInfo[0] : type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .Where(x => x.Name == handler.Substring(dot + 1)).ToArray();
+        MethodInfo m = ms.FirstOrDefault(x => x.GetParameters().Length == (arg == null ? 0 : 1));
+        // A handler without a parameter takes the name of the button's object instead (e.g. a level tile).
+        string objectName = m == null && arg != null ? arg : null;
+        if (objectName != null) { m = ms.FirstOrDefault(x => x.GetParameters().Length == 0); arg = null; }
+        var targets = type == null ? new List<Component>() : Engine.AllObjects().Where(g => objectName == null || g.name == objectName)
+            .Select(g => g.GetComponent(type)).Where(c => c != null).ToList();
+        // A handler on a switched-off object (the store's packs) is reached by a button whose click switches it on first.
+        Component target = targets.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? targets.FirstOrDefault(c => !c.gameObject.activeSelf);
+        if (target == null || m == null) { Engine.Print("no active button for " + handler); return; }
+        target.gameObject.SetActive(true);
+        try
+        {
+            object[] args = null;
+            if (arg != null)
+            {
+                Type p = m.GetParameters()[0].ParameterType;
+                args = new[] { p.IsEnum ? Enum.Parse(p, arg) : p == typeof(string) ? arg : Convert.ChangeType(arg, p, CultureInfo.InvariantCulture) };
+            }
+            object r = m.Invoke(target, args);
+            if (r is IEnumerator e) ((MonoBehaviour)target).StartCoroutine(e);
+        }
+        catch (TargetInvocationException e) { Engine.Print(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
+    }
+
+    static bool Visible(GameObject go)
+    {
+        if (!go || !go.activeInHierarchy) return false;
+        for (Transform t = go.transform; t != null; t = t.parent)
+            if (Math.Abs(t.localScale.x) < 0.01f && Math.Abs(t.localScale.y) < 0.01f) return false;
+        return true;
+    }
+
+    /// <summary>The scene, the coins, the open panels and popups, and the texts on screen.</summary>
+    public static string Show()
+    {
+        var open = B.Panels.Where(Visible).Select(p => p.name);
+        var texts = Engine.AllObjects().Where(Visible).Select(g => g.GetComponent<Text>())
+            .Where(t => t != null && !string.IsNullOrEmpty(t.text)).Select(t => t.name + "=\"" + t.text + "\"");
+        var fighters = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<AIChar_Handler>()).Where(a => a != null)
+            .Select(a => a.name + " x=" + a.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture) + " health=" + a.mf_Health + " " + a.m_AIState);
+        string player = PlayerController.myScript != null ? "\nplayer: health=" + PlayerController.myScript.PlayerHealth + " " + PlayerController.myScript.PlayerState : "";
+        return "scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name
+            + "\ncoins: " + PlayerPrefs.GetInt(MyGamePrefs.TotalCoins)
+            + "\nopen: " + string.Join(", ", open)
+            + "\ntexts: " + string.Join(", ", texts)
+            + player
+            + (fighters.Any() ? "\nfighters: " + string.Join(", ", fighters) : "");
+    }
+}
