@@ -72,6 +72,13 @@ static class B
         return go;
     }
 
+    /// <summary>Wires a call to a button's click, as the scene file does (a button may have several).</summary>
+    public static GameObject OnClick(GameObject button, UnityEngine.Object target, string method, object argument = null)
+    {
+        (button.GetComponent<UnityEngine.UI.Button>() ?? button.AddComponent<UnityEngine.UI.Button>()).onClick.AddListener(target, method, argument);
+        return button;
+    }
+
     /// <summary>Blank art placeholder.</summary>
     public static Sprite Sprite(string name) { return new Sprite { name = name }; }
     public static Material Material(string name) { return new Material { name = name }; }

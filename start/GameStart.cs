@@ -72,7 +72,7 @@ public static class GameStart
     public static bool Command(string line)
     {
         string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0) return true;
+        if (w.Length == 0 || w[0].StartsWith("#")) return true;
         switch (w[0])
         {
             case "quit": PlayerPrefs.Save(); return false;
@@ -114,6 +114,12 @@ public static class GameStart
     static void Tap(string handler, string arg)
     {
         int dot = handler.LastIndexOf('.');
+        // A button the scene wires to that handler runs every call wired to its click.
+        UnityEngine.UI.Button wired = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<UnityEngine.UI.Button>())
+            .FirstOrDefault(b => b != null && b.onClick.calls.Where((c, i) => c.Key.GetType().Name == handler.Substring(0, Math.Max(dot, 0))
+                && c.Value == handler.Substring(dot + 1)
+                && (arg == null || arg == Convert.ToString(b.onClick.arguments[i], CultureInfo.InvariantCulture))).Any());
+        if (wired != null) { wired.onClick.Invoke(); return; }
         Type type = dot > 0 ? typeof(GameStart).Assembly.GetType(handler.Substring(0, dot)) : null;
         MethodInfo[] ms = type == null ? new MethodInfo[0] : type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
             .Where(x => x.Name == handler.Substring(dot + 1)).ToArray();
@@ -154,7 +160,7 @@ public static class GameStart
     {
         var open = B.Panels.Where(Visible).Select(p => p.name);
         var texts = Engine.AllObjects().Where(Visible).Select(g => g.GetComponent<Text>())
-            .Where(t => t != null && !string.IsNullOrEmpty(t.text)).Select(t => t.name + "=\"" + t.text + "\"");
+            .Where(t => t != null && !string.IsNullOrEmpty(t.text)).Select(t => t.name + "=\"" + t.text.Replace("\n", " ") + "\"");
         var fighters = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<AIChar_Handler>()).Where(a => a != null)
             .Select(a => a.name + " x=" + a.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture) + " health=" + a.mf_Health + " " + a.m_AIState);
         string player = PlayerController.myScript != null ? "\nplayer: health=" + PlayerController.myScript.PlayerHealth + " " + PlayerController.myScript.PlayerState : "";

@@ -66,7 +66,7 @@ static class MenuScene
         Tween_Mode mode = B.Comp<Tween_Mode>("Tween_Mode", ui);
         mode.BG = FadingBG("ModeBG", ui);
         GameObject modes = B.Panel("ModeSelect", ui);
-        foreach (string n in new[] { "Btn_Story", "Btn_Survival", "Btn_TimerAttack", "Btn_Back" }) B.Button(n, modes);
+        GameObject[] modeBtns = B.Many(4, i => B.Button(new[] { "Btn_Story", "Btn_Survival", "Btn_TimerAttack", "Btn_Back" }[i], modes));
         mode.Btns = new[] { modes };
 
         // Level select: the tiles sit under the background that Tween_SelectLevel switches on, so each refreshes on open.
@@ -83,7 +83,7 @@ static class MenuScene
         ls.Btn_NextLS = B.Button("Btn_NextLS", levels);
         ls.Btn_PrevLS = B.Button("Btn_PrevLS", levels);
         B.Button("Btn_SkipLevel", levels);
-        B.Button("Btn_Back", levels);
+        GameObject levelsBack = B.Button("Btn_Back", levels);
         GameObject levelsUnlock = B.Button("Btn_UnlockAllLevels", levels);
 
         // Popups.
@@ -246,6 +246,13 @@ static class MenuScene
 
         // Managers.
         MenuManager mm = B.Comp<MenuManager>("MenuManager", managers);
+        // The buttons whose click is wired to several calls.
+        B.OnClick(B.OnClick(B.OnClick(menu.Btn_Play, mm, "CheckForTutorial"), menu, "Tween_Out"), mode, "Tween_In");
+        B.OnClick(B.OnClick(B.OnClick(modeBtns[0], mm, "Check_GameMode", 0), mode, "Tween_Out"), select, "Tween_In");
+        B.OnClick(B.OnClick(B.OnClick(modeBtns[1], mm, "Check_GameMode", 1), mode, "Tween_Out"), ls, "BtnAct_SurvivalMode");
+        B.OnClick(B.OnClick(B.OnClick(modeBtns[2], mm, "Check_GameMode", 2), mode, "Tween_Out"), ls, "BtnAct_TimerAttackMode");
+        B.OnClick(B.OnClick(modeBtns[3], mode, "Tween_Out"), menu, "Tween_In2");
+        B.OnClick(B.OnClick(levelsBack, select, "Tween_Out"), mode, "Tween_In");
         mm.Text_TotalCash = new[] { coins, storeCoins, packsCoins };
         mm.Texts_InApp = prices;
         mm.Btn_Rate = rate;
