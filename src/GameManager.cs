@@ -842,7 +842,7 @@ public class GameManager : MonoBehaviour
 
             case "Btn_ShareSuccess":
                 Tween_SharePopUp.myScript.Tween_Out();
-                ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FBShare, null);
+                ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FBShare, VideoCallback);
                 Invoke("Load_NextLevel", 1f);
                 break;
 
