@@ -1,9 +1,11 @@
 /*
  * Stands in for the store (Unity IAP and the game's Purchaser wrapper). The products are the ids
- * in AdsManager.productIds, with no price. Every purchase is answered NOT PAID and nothing is
- * granted: PurchaseSuccess is never called from here.
+ * in AdsManager.productIds, each with a plain price whose text is kept under its id, where the game
+ * reads its price labels. Every purchase is answered NOT PAID and nothing is granted:
+ * PurchaseSuccess is never called from here.
  */
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Purchasing;
 
@@ -31,8 +33,26 @@ public class Purchaser : MonoBehaviour
 {
     public static Purchaser Instance;
     readonly Dictionary<string, Product> products = new Dictionary<string, Product>();
+    /// <summary>In product order: the five unlocks, coin packs 1-6, the discount pack.</summary>
+    static readonly decimal[] Prices = { 2.99m, 1.99m, 1.99m, 2.99m, 4.99m, 0.99m, 1.99m, 4.99m, 9.99m, 19.99m, 49.99m, 0.99m };
+    bool initialized;
 
     void Awake() { Instance = this; }
+
+    /// <summary>The store's start-up, once the ids are loaded: each product gets its price, and its
+    /// price text is stored under its id.</summary>
+    void Update()
+    {
+        AdsManager ads = AdsManager.Instance;
+        if (initialized || ads == null || ads.productIds == null || ads.productIds.Length == 0) return;
+        initialized = true;
+        for (int i = 0; i < ads.productIds.Length; i++)
+        {
+            decimal price = i < Prices.Length ? Prices[i] : 0.99m;
+            products[ads.productIds[i].id] = new Product(new ProductMetadata(price, "USD"));
+            PlayerPrefs.SetString(ads.productIds[i].id, "$" + price.ToString("0.00", CultureInfo.InvariantCulture));
+        }
+    }
 
     /// <summary>The store's products: every id in AdsManager.productIds once it has loaded them.</summary>
     public Dictionary<string, Product> productsDict
