@@ -110,15 +110,15 @@ public static class GameStart
         Engine.Frame();
     }
 
-    /// <summary>Presses the on-screen button wired to Class.Method on an active object.</summary>
+    /// <summary>Presses the on-screen button wired to Class.Method on an active object (its first call).</summary>
     static void Tap(string handler, string arg)
     {
         int dot = handler.LastIndexOf('.');
-        // A button the scene wires to that handler runs every call wired to its click.
+        // A button the scene wires to that handler first runs every call wired to its click.
         UnityEngine.UI.Button wired = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<UnityEngine.UI.Button>())
-            .FirstOrDefault(b => b != null && b.onClick.calls.Where((c, i) => c.Key.GetType().Name == handler.Substring(0, Math.Max(dot, 0))
-                && c.Value == handler.Substring(dot + 1)
-                && (arg == null || arg == Convert.ToString(b.onClick.arguments[i], CultureInfo.InvariantCulture))).Any());
+            .FirstOrDefault(b => b != null && b.onClick.calls.Count > 0 && b.onClick.calls[0].Key.GetType().Name == handler.Substring(0, Math.Max(dot, 0))
+                && b.onClick.calls[0].Value == handler.Substring(dot + 1)
+                && (arg == null || arg == Convert.ToString(b.onClick.arguments[0], CultureInfo.InvariantCulture)));
         if (wired != null) { wired.onClick.Invoke(); return; }
         Type type = dot > 0 ? typeof(GameStart).Assembly.GetType(handler.Substring(0, dot)) : null;
         MethodInfo[] ms = type == null ? new MethodInfo[0] : type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)

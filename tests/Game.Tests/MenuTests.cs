@@ -91,23 +91,23 @@ public class MenuTests : GameTest
         Assert.Equal("open: ModeSelect", Open());
         Assert.True(Tween_Mode.myScript.BG.activeSelf);
 
-        Do("tap MenuManager.Check_GameMode 0", "tap Tween_Mode.Tween_Out", "tap Tween_SelectLevel.Tween_In", "wait 1");
+        Do("tap MenuManager.Check_GameMode 0", "wait 1");
         Assert.Equal("open: LevelSelect", Open());
         Assert.False(Tween_Mode.myScript.BG.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt(MyGamePrefs.SelectedGameMode));
-        Do("tap Tween_SelectLevel.Tween_Out", "tap Tween_Mode.Tween_In", "wait 1");
+        Do("tap Tween_SelectLevel.Tween_Out", "wait 1");
         Assert.Equal("open: ModeSelect", Open());
 
-        Do("tap MenuManager.Check_GameMode 1", "tap Tween_Mode.Tween_Out", "tap LevelSelManager.BtnAct_SurvivalMode", "wait 1");
+        Do("tap MenuManager.Check_GameMode 1", "wait 1");
         Assert.Equal("open: UpgradeSuperMan", Open());
         Assert.Equal(1, PlayerPrefs.GetInt(MyGamePrefs.SelectedGameMode));
         Do("tap Tween_UpgradeM.Tween_Out", "wait 1");
         Assert.Equal("open: ModeSelect", Open());
 
-        Do("tap MenuManager.Check_GameMode 2", "tap Tween_Mode.Tween_Out", "tap LevelSelManager.BtnAct_TimerAttackMode", "wait 1");
+        Do("tap MenuManager.Check_GameMode 2", "wait 1");
         Assert.Equal("open: UpgradeSuperMan", Open());
         Assert.Equal(2, PlayerPrefs.GetInt(MyGamePrefs.SelectedGameMode));
-        Do("tap Tween_UpgradeM.Tween_Out", "tap Tween_Mode.Tween_Out", "tap Tween_Menu.Tween_In2", "wait 2");
+        Do("tap Tween_UpgradeM.Tween_Out", "tap Tween_Mode.Tween_Out", "wait 2");
         Assert.Equal("open: MainMenu", Open());
     }
 

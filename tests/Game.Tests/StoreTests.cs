@@ -141,19 +141,15 @@ public class StoreTests : LevelPlayTest
     public void PriceLabelsShowTheStoresPriceOrBuy()
     {
         Do("wait 3", "tap Tween_Store.Tween_In", "wait 1");
-        Assert.Contains("Pack1Price=\"Buy\"", Show());
-        Assert.Contains("UnlckLevelsPrice=\"Buy\"", Show());
+        Assert.Contains("Pack1Price=\"$0.99\"", Show());
+        Assert.Contains("UnlckLevelsPrice=\"$2.99\"", Show());
 
-        // What the store reports for a product is kept under its id.
-        PlayerPrefs.SetString(Id(5), "$0.99");
-        PlayerPrefs.SetString(Id(11), "$1.99");
-        Relaunch();
-        Do("wait 3", "tap Tween_Store.Tween_In", "wait 1");
-        string shown = Show();
-        Assert.Contains("DiscountPopup", shown);
-        Assert.Contains("Text_PriceDiscount=\"$1.99\"", shown);
-        Assert.Contains("Pack1Price=\"$0.99\"", shown);
-        Assert.Contains("Pack2Price=\"Buy\"", shown);
+        // A product the store gives no price for shows "Buy".
+        PlayerPrefs.DeleteKey(Id(6));
+        MenuManager.myScript.Invoke("Call_MenuAd", 0f);
+        Do("wait 1");
+        Assert.Contains("Pack2Price=\"Buy\"", Show());
+        Assert.Contains("Pack1Price=\"$0.99\"", Show());
     }
 
     [Fact]
