@@ -272,7 +272,8 @@ public class AIChar_Handler : MonoBehaviour
 			if (GameManager.myScript.GameMode == GameManager.GameModes.Survival ||
 				GameManager.myScript.GameMode == GameManager.GameModes.TimerAttack)
 			{
-				EnemyFunctionality ();
+				if (m_AIState != e_AIState.AI_Dead)
+					EnemyFunctionality ();
 			}
 			else if (GameManager.myScript.GameMode == GameManager.GameModes.Story || 
 				GameManager.myScript.GameMode == GameManager.GameModes.Tutorial)
