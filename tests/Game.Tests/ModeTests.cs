@@ -27,11 +27,11 @@ public class ModeTests : GameTest
         Assert.Contains(shown, Show());
     }
 
-    void Play(int mode, string screen)
+    void Play(int mode)
     {
         PlayerPrefs.SetString(MyGamePrefs.IsNeedTut, "Done");
         Relaunch();
-        Do("wait 3", "tap Tween_Menu.Tween_Out", "tap Tween_Mode.Tween_In", "wait 1", "tap MenuManager.Check_GameMode " + mode, "tap Tween_Mode.Tween_Out", screen, "wait 1");
+        Do("wait 3", "tap Tween_Menu.Tween_Out", "tap Tween_Mode.Tween_In", "wait 1", "tap MenuManager.Check_GameMode " + mode, "wait 1");
     }
 
     [Fact]
@@ -39,7 +39,7 @@ public class ModeTests : GameTest
     {
         PlayerPrefs.SetInt(MyGamePrefs.Upgrade_PunchvalSuperMan, 5);
         PlayerPrefs.SetInt(MyGamePrefs.Upgrade_StaminaM, 5);
-        Play(1, "tap LevelSelManager.BtnAct_SurvivalMode");
+        Play(1);
         Do("tap UpgradeManager.SelectSuperMan", "wait 1", "tap MenuManager.LoadGame", "wait 6");
         Assert.Equal("F_Theme_4", SceneManager.GetActiveScene().name);
         Assert.True(GameManager.myScript.Player_Male2.activeSelf);
@@ -76,7 +76,7 @@ public class ModeTests : GameTest
     {
         PlayerPrefs.SetInt(MyGamePrefs.Upgrade_PunchvalSpider, 5);
         PlayerPrefs.SetInt(MyGamePrefs.Upgrade_StaminaM2, 5);
-        Play(2, "tap LevelSelManager.BtnAct_TimerAttackMode");
+        Play(2);
         int coins = Coins;
         Do("tap MenuManager.LoadGame", "wait 6");
         Assert.Contains("Timer", Show());

@@ -19,7 +19,7 @@ public abstract class LevelPlayTest : GameTest
     /// <summary>From the menu or the level select: picks the level and starts it.</summary>
     protected void Play(int level)
     {
-        Do("tap MenuManager.Check_GameMode 0", "tap Tween_SelectLevel.Tween_In", "wait 1",
+        Do("tap MenuManager.Check_GameMode 0", "wait 1",
            "tap LevelDetails.BtnAct_Level Level " + level, "wait 1", "tap MenuManager.LoadGame", "wait 5");
     }
 

@@ -17,9 +17,9 @@ public class UpgradeTests : GameTest
         Do("wait 3", "tap Tween_DailyBonus.Tween_Out", "tap Tween_Menu.Tween_Out", "tap Tween_Mode.Tween_In", "wait 1");
     }
 
-    void Survival() { Do("tap MenuManager.Check_GameMode 1", "tap Tween_Mode.Tween_Out", "tap LevelSelManager.BtnAct_SurvivalMode", "wait 1"); }
+    void Survival() { Do("tap MenuManager.Check_GameMode 1", "wait 1"); }
 
-    void Tile(int level) { Do("tap MenuManager.Check_GameMode 0", "tap Tween_Mode.Tween_Out", "tap Tween_SelectLevel.Tween_In", "wait 1", "tap LevelDetails.BtnAct_Level Level " + level, "wait 1"); }
+    void Tile(int level) { Do("tap MenuManager.Check_GameMode 0", "wait 1", "tap LevelDetails.BtnAct_Level Level " + level, "wait 1"); }
 
     /// <summary>Taps handlers of one class (or Class.Handler); "wait n" steps pass time.</summary>
     void On(string cls, params string[] steps) { foreach (string x in steps) Do(x.StartsWith("wait") ? x : "tap " + (x.Contains('.') ? x : cls + "." + x)); }
@@ -51,7 +51,7 @@ public class UpgradeTests : GameTest
         Do("tap Tween_UpgradeM2.Tween_Out", "wait 1");
         Assert.Equal("LevelSelect", Screens());
 
-        Do("tap Tween_SelectLevel.Tween_Out", "tap Tween_Mode.Tween_In", "wait 1");
+        Do("tap Tween_SelectLevel.Tween_Out", "wait 1");
         Survival();
         Assert.Equal("UpgradeSuperMan", Screens());
         Do("tap UpgradeManager.SelectSpiderMan", "wait 1");
@@ -63,7 +63,7 @@ public class UpgradeTests : GameTest
         Do("tap Tween_UpgradeM.Tween_Out", "wait 1");
         Assert.Equal("ModeSelect", Screens());
 
-        Do("tap MenuManager.Check_GameMode 2", "tap Tween_Mode.Tween_Out", "tap LevelSelManager.BtnAct_TimerAttackMode", "wait 1");
+        Do("tap MenuManager.Check_GameMode 2", "wait 1");
         Assert.Equal("UpgradeSuperMan", Screens());
         Do("tap Tween_UpgradeM.Tween_Out", "wait 1");
         Assert.Equal("ModeSelect", Screens());
