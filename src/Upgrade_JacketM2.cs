@@ -243,7 +243,7 @@ public class Upgrade_JacketM2 : MonoBehaviour
     }
     public void BtnAct_FB()
     {
-        ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FBShare, null);
+        ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FBShare, UnlockCharCallback);
 
         char[] Upgrade_Shoes = PlayerPrefs.GetString(MyGamePrefs.Upgrade_JacketsM2).ToCharArray();
         Upgrade_Shoes[Count_IJacket - 1] = '1';
