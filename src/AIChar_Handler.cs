@@ -322,6 +322,12 @@ public class AIChar_Handler : MonoBehaviour
 								}
 							}
 						}
+						else if (StartFight && m_AIState != e_AIState.AI_Dead)
+						{
+							// Already at the fight point (after a resume): the attack loop starts again here.
+							StartCoroutine (Start_Fight (0.1f));
+							StartFight = false;
+						}
 					}
 				}
 			}

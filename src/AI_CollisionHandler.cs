@@ -1,7 +1,7 @@
 /*
  * Hurts the player when this enemy's trigger touches a tagged player body collider while the
  * current AI's animator is in an Attack-tagged state. OnTriggerEnter picks a hurt animation index
- * and base damage from the body part, stamina and health upgrade, and stores the collider.
+ * from the body part and base damage from stamina and health upgrade, and stores the collider.
  * Check_Hit then spawns the hit effect and passes the player base damage plus twice the AI's
  * power. canHit is the shared cooldown flag: the first hit sets it and AfterHit clears it two
  * seconds later.
@@ -79,7 +79,7 @@ public class AI_CollisionHandler : MonoBehaviour
                     this.col = _col;
                     _ihurtAnimVal = 0;
                     if (GameManager.myScript.PHealthUpval >= 2)
-                        _ihelathdecVal = 15 - (int)GameManager.myScript.PStamina * 2;
+                        _ihelathdecVal = 10 - (int)GameManager.myScript.PStamina * 2;
                     else
                         _ihelathdecVal = 10 - (int)GameManager.myScript.PStamina;
                     Check_Hit();
@@ -94,7 +94,7 @@ public class AI_CollisionHandler : MonoBehaviour
                     this.col = _col;
                     _ihurtAnimVal = 1;
                     if (GameManager.myScript.PHealthUpval >= 2)
-                        _ihelathdecVal = 20 - (int)GameManager.myScript.PStamina * 2;
+                        _ihelathdecVal = 10 - (int)GameManager.myScript.PStamina * 2;
                     else
                         _ihelathdecVal = 10 - (int)GameManager.myScript.PStamina;
                     Check_Hit();

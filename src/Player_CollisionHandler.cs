@@ -182,7 +182,7 @@ public class Player_CollisionHandler : MonoBehaviour {
 
     public void CheckHitTrue() {
         Is_HitCountInc = true;
-        CancelInvoke("CheckHitFalse");
+        foreach (Player_CollisionHandler limb in PlayerController.myScript.GetComponentsInChildren<Player_CollisionHandler>()) limb.CancelInvoke("CheckHitFalse");
     }
 
 	public void Show_ApprciationText()
