@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,13 +13,9 @@ public class StoryTests : GameTest
         PlayerPrefs.SetString(MyGamePrefs.IsWelcome, "Done");
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, level);
         foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
-        // A relaunch on the phone starts with fresh statics (hit cooldown, hit streak, return marker).
-        typeof(Player_CollisionHandler).GetField("PlayercanHit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        Player_CollisionHandler._tempcount = 0;
-        MyGamePrefs.CameFrom = "";
         Relaunch();
         Do("wait 3", "tap Tween_DailyBonus.Tween_Out", "tap Tween_Menu.Tween_Out", "wait 1", "tap MenuManager.Check_GameMode 0",
-           "tap Tween_Mode.Tween_Out", "tap Tween_SelectLevel.Tween_In", "wait 1", "tap LevelDetails.BtnAct_Level Level " + level,
+           "wait 1", "tap LevelDetails.BtnAct_Level Level " + level,
            "wait 1", "tap MenuManager.LoadGame", "wait " + wait);
     }
 
