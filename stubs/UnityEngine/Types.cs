@@ -21,7 +21,6 @@ namespace UnityEngine
         public static Vector2 zero { get { return new Vector2(0, 0); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
         public void Normalize() { float m = magnitude; if (m > 1e-5f) { x /= m; y /= m; } else { x = 0; y = 0; } }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ")"; }
     }
@@ -33,8 +32,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-        public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
@@ -54,7 +51,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-        public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
         public static bool operator ==(Vector3 lhs, Vector3 rhs) { return (lhs - rhs).magnitude < 1e-5f; }
         public static bool operator !=(Vector3 lhs, Vector3 rhs) { return !(lhs == rhs); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
@@ -76,7 +72,6 @@ namespace UnityEngine
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color red { get { return new Color(1, 0, 0, 1); } }
         public static Color white { get { return new Color(1, 1, 1, 1); } }
     }
@@ -86,7 +81,6 @@ namespace UnityEngine
         public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
-        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     }
 
     public static class Random
@@ -119,7 +113,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
-        public static void LogError(object message) { Log(message); }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
@@ -148,7 +141,6 @@ namespace UnityEngine
     {
         public TouchPhase phase { get; internal set; }
         public Vector2 position { get; internal set; }
-        public int fingerId { get { return 0; } }
     }
 
     /// <summary>One finger, fed by the start program: each queued step is one frame's touch.</summary>
@@ -170,7 +162,6 @@ namespace UnityEngine
         internal static void Reset() { queued.Clear(); current = null; lastPosition = Vector3.zero; }
 
         public static Touch[] touches { get { return current.HasValue ? new[] { current.Value } : new Touch[0]; } }
-        public static int touchCount { get { return current.HasValue ? 1 : 0; } }
         public static Touch GetTouch(int index) { return current.Value; }
         public static Vector3 mousePosition { get { return lastPosition; } }
         public static bool GetMouseButtonDown(int button) { return current.HasValue && current.Value.phase == TouchPhase.Began; }
@@ -205,7 +196,7 @@ namespace UnityEngine
                         string[] p = line.Split('\t');
                         if (p.Length < 3) continue;
                         string v = Unescape(p[2]);
-                        values[Unescape(p[0])] = p[1] == "i" ? int.Parse(v) : p[1] == "f" ? (object)float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : v;
+                        values[Unescape(p[0])] = p[1] == "i" ? int.Parse(v) : (object)v;
                     }
                 return values;
             }
@@ -217,8 +208,7 @@ namespace UnityEngine
         public static void Save()
         {
             Directory.CreateDirectory(folder);
-            File.WriteAllLines(FilePath, Values.Select(kv => Escape(kv.Key) + "\t" + (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" +
-                Escape(kv.Value is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : kv.Value.ToString())));
+            File.WriteAllLines(FilePath, Values.Select(kv => Escape(kv.Key) + "\t" + (kv.Value is int ? "i" : "s") + "\t" + Escape(kv.Value.ToString())));
         }
 
         static void Set(string key, object value)
@@ -235,11 +225,9 @@ namespace UnityEngine
         }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return HasKey(key) && Values[key] is int i ? i : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { return HasKey(key) && Values[key] is float f ? f : defaultValue; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return HasKey(key) && Values[key] is string s ? s : defaultValue; }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
     }
@@ -332,7 +320,6 @@ namespace UnityEngine
     {
         internal string name, tagName;
         public bool IsTag(string tag) { return tagName == tag; }
-        public bool IsName(string n) { return name == n; }
     }
 
     public class Animator : Behaviour
@@ -348,7 +335,6 @@ namespace UnityEngine
 
         public string CurrentState { get { return state ?? controller?.idle ?? "Idle"; } }
         public void SetFloat(string name, float value) { floats[name] = value; }
-        public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
         public void SetInteger(string name, int value) { ints[name] = value; }
         public int GetInteger(string name) { return ints.TryGetValue(name, out int v) ? v : 0; }
 
