@@ -288,29 +288,9 @@ static class MenuScene
         jacket.Upgrade_JacketObjM = new GameObject[0];
         Fill(jacket);
 
-        Upgrade_StaminaM stamina = B.Comp<Upgrade_StaminaM>("Stamina", panel);
-        stamina.TotalStamina = 5;
-        stamina.Prices_Stamina = Prices(200);
-        stamina.mi_Increaseval = Prices(5);
-        stamina.BarUpgradeValues = Bars();
-        Fill(stamina);
-        stamina.Btn_PowerFull.SetActive(false);
-
-        Upgrade_PunchvalSuperMan punch = B.Comp<Upgrade_PunchvalSuperMan>("Punch", panel);
-        punch.TotalPunchval = 5;
-        punch.Prices_Punchval = Prices(300);
-        punch.mi_Increaseval = Prices(5);
-        punch.BarUpgradeValues = Bars();
-        Fill(punch);
-        punch.Btn_PowerFull.SetActive(false);
-
-        Upgrade_HealthCharSuperMan healthUp = B.Comp<Upgrade_HealthCharSuperMan>("HealthUp", panel);
-        healthUp.TotalHealthUpval = 5;
-        healthUp.Prices_Punchval = Prices(250);
-        healthUp.mi_Increaseval = Prices(5);
-        healthUp.BarUpgradeValues = Bars();
-        Fill(healthUp);
-        healthUp.Btn_PowerFull.SetActive(false);
+        Stat(typeof(Upgrade_StaminaM), "Stamina", panel, 200);
+        Stat(typeof(Upgrade_PunchvalSuperMan), "Punch", panel, 300);
+        Stat(typeof(Upgrade_HealthCharSuperMan), "HealthUp", panel, 250);
 
         Upgrade_HealthvalSuperMan health = B.Comp<Upgrade_HealthvalSuperMan>("Health", panel);
         health.mi_HealthPrice = 500;
@@ -362,29 +342,9 @@ static class MenuScene
         jacket.Upgrade_JacketObjM = new GameObject[0];
         Fill(jacket);
 
-        Upgrade_StaminaM2 stamina = B.Comp<Upgrade_StaminaM2>("Stamina", panel);
-        stamina.TotalStamina = 5;
-        stamina.Prices_Stamina = Prices(200);
-        stamina.mi_Increaseval = Prices(5);
-        stamina.BarUpgradeValues = Bars();
-        Fill(stamina);
-        stamina.Btn_PowerFull.SetActive(false);
-
-        Upgrade_PunchvalSpider punch = B.Comp<Upgrade_PunchvalSpider>("Punch", panel);
-        punch.TotalPunchval = 5;
-        punch.Prices_Punchval = Prices(300);
-        punch.mi_Increaseval = Prices(5);
-        punch.BarUpgradeValues = Bars();
-        Fill(punch);
-        punch.Btn_PowerFull.SetActive(false);
-
-        Upgrade_HealthCharSPider healthUp = B.Comp<Upgrade_HealthCharSPider>("HealthUp", panel);
-        healthUp.TotalHealthUpval = 5;
-        healthUp.Prices_Punchval = Prices(250);
-        healthUp.mi_Increaseval = Prices(5);
-        healthUp.BarUpgradeValues = Bars();
-        Fill(healthUp);
-        healthUp.Btn_PowerFull.SetActive(false);
+        Stat(typeof(Upgrade_StaminaM2), "Stamina", panel, 200);
+        Stat(typeof(Upgrade_PunchvalSpider), "Punch", panel, 300);
+        Stat(typeof(Upgrade_HealthCharSPider), "HealthUp", panel, 250);
 
         Upgrade_HealthvalSpider health = B.Comp<Upgrade_HealthvalSpider>("Health", panel);
         health.mi_HealthPrice = 500;
@@ -463,12 +423,7 @@ static class MenuScene
         shoe.ShoeBaseObjM1 = m.ShoeBase2;
         shoe.Upgrade_ShoebjM = m.Shoes;
         Fill(shoe);
-        Upgrade_StaminaF stamina = B.Comp<Upgrade_StaminaF>("Stamina", tabs[5]);
-        stamina.TotalStamina = 5;
-        stamina.Prices_Stamina = Prices(200);
-        stamina.BarUpgradeValues = Bars();
-        Fill(stamina);
-        stamina.Btn_PowerFull.SetActive(false);
+        Stat(typeof(Upgrade_StaminaF), "Stamina", tabs[5], 200);
     }
 
     /// <summary>A model with an Animator (IdleBlend drives its float) and its switchable parts.</summary>
@@ -543,6 +498,22 @@ static class MenuScene
             else if (f.FieldType == typeof(GameObject))
                 f.SetValue(c, f.Name.StartsWith("Btn_") ? B.Button(name, c.gameObject) : B.Image(name, c.gameObject).gameObject);
         }
+    }
+
+    /// <summary>A stat screen (stamina, punch, health-up): 5 levels priced by step, each +5 %, bars
+    /// 2/12 .. 12/12, its texts and buttons filled, "Full" hidden.</summary>
+    static void Stat(System.Type type, string name, GameObject panel, int step)
+    {
+        Component c = B.Obj(name, panel).AddComponent(type);
+        foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            if (f.Name.StartsWith("Total")) f.SetValue(c, 5);
+            else if (f.Name.StartsWith("Prices_")) f.SetValue(c, Prices(step));
+            else if (f.Name == "mi_Increaseval") f.SetValue(c, Prices(5));
+            else if (f.Name == "BarUpgradeValues") f.SetValue(c, Bars());
+        }
+        Fill(c);
+        ((GameObject)type.GetField("Btn_PowerFull").GetValue(c)).SetActive(false);
     }
 
     static int[] Prices(int step) { return B.Many(5, i => step * (i + 1)); }
