@@ -70,11 +70,6 @@ public class UpgradeManager : MonoBehaviour {
 			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_TattooM2, "100000");
 			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_GloveM2, "100000");
 			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_ShoeM2, "100000");
-			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_HairF, "100000");
-			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_JacketsF, "100000");
-			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_TattooF, "100000");
-			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_GloveF, "100000");
-			RS_SetPrefsHash.myScript.SetHashPrefs_String (MyGamePrefs.Upgrade_ShoeF, "100000");
 			RS_SetPrefsHash.myScript.SetHashPrefs_Int (MyGamePrefs.Upgrade_JacketsM_Sel, 0);
 			RS_SetPrefsHash.myScript.SetHashPrefs_Int (MyGamePrefs.Upgrade_JacketsM2_Sel, 0);
 

@@ -9,14 +9,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class GameStart
 {
-    public static readonly string[] Themes = { "F_Theme_1", "F_Theme_2", "F_Theme_3", "F_Theme_4", "F_Theme_5", "F_Theme_6" };
-
     public static void Main(string[] args)
     {
         int i = Array.IndexOf(args, "--data");
@@ -37,7 +34,7 @@ public static class GameStart
         Animator.StateEntered = Contacts.OnStateEntered;
         Engine.RegisterScene("Menu", MenuScene.Build);
         Engine.RegisterScene("Loading", LoadingScene.Build);
-        foreach (string t in Themes) Engine.RegisterScene(t, ThemeScene.Build);
+        foreach (string t in MyGamePrefs.Themes) Engine.RegisterScene(t, ThemeScene.Build);
         Engine.Build(Persistent);
         Engine.LoadScene("Menu");
         Engine.FlushSceneLoad();
@@ -110,41 +107,29 @@ public static class GameStart
         Engine.Frame();
     }
 
-    /// <summary>Presses the on-screen button wired to Class.Method on an active object (its first call).</summary>
+    /// <summary>Presses the first on-screen button whose first wired call is Class.Method, with that argument
+    /// (or, for a call without one, on the object of that name); every call wired to its click runs.</summary>
     static void Tap(string handler, string arg)
     {
-        int dot = handler.LastIndexOf('.');
-        // A button the scene wires to that handler first runs every call wired to its click.
-        UnityEngine.UI.Button wired = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<UnityEngine.UI.Button>())
-            .FirstOrDefault(b => b != null && b.onClick.calls.Count > 0 && b.onClick.calls[0].Key.GetType().Name == handler.Substring(0, Math.Max(dot, 0))
-                && b.onClick.calls[0].Value == handler.Substring(dot + 1)
-                && (arg == null || arg == Convert.ToString(b.onClick.arguments[0], CultureInfo.InvariantCulture)));
-        if (wired != null) { wired.onClick.Invoke(); return; }
-        Type type = dot > 0 ? typeof(GameStart).Assembly.GetType(handler.Substring(0, dot)) : null;
-        MethodInfo[] ms = type == null ? new MethodInfo[0] : type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .Where(x => x.Name == handler.Substring(dot + 1)).ToArray();
-        MethodInfo m = ms.FirstOrDefault(x => x.GetParameters().Length == (arg == null ? 0 : 1));
-        // A handler without a parameter takes the name of the button's object instead (e.g. a level tile).
-        string objectName = m == null && arg != null ? arg : null;
-        if (objectName != null) { m = ms.FirstOrDefault(x => x.GetParameters().Length == 0); arg = null; }
-        var targets = type == null ? new List<Component>() : Engine.AllObjects().Where(g => objectName == null || g.name == objectName)
-            .Select(g => g.GetComponent(type)).Where(c => c != null).ToList();
-        // A handler on a switched-off object (the store's packs) is reached by a button whose click switches it on first.
-        Component target = targets.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? targets.FirstOrDefault(c => !c.gameObject.activeSelf);
-        if (target == null || m == null) { Engine.Print("no active button for " + handler); return; }
-        target.gameObject.SetActive(true);
-        try
-        {
-            object[] args = null;
-            if (arg != null)
-            {
-                Type p = m.GetParameters()[0].ParameterType;
-                args = new[] { p.IsEnum ? Enum.Parse(p, arg) : p == typeof(string) ? arg : Convert.ChangeType(arg, p, CultureInfo.InvariantCulture) };
-            }
-            object r = m.Invoke(target, args);
-            if (r is IEnumerator e) ((MonoBehaviour)target).StartCoroutine(e);
-        }
-        catch (TargetInvocationException e) { Engine.Print(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
+        UnityEngine.UI.Button button = Buttons().FirstOrDefault(b => Same(Name(b), handler + (arg == null ? "" : " " + arg))
+            || arg != null && b.onClick.arguments[0] == null && Same(Name(b), handler) && b.name == arg);
+        if (button != null) button.onClick.Invoke();
+        else Engine.Print("no button for " + handler);
+    }
+
+    static bool Same(string a, string b) { return string.Equals(a, b, StringComparison.OrdinalIgnoreCase); }
+
+    /// <summary>The wired buttons on screen.</summary>
+    static IEnumerable<UnityEngine.UI.Button> Buttons()
+    {
+        return Engine.AllObjects().Where(Visible).Select(g => g.GetComponent<UnityEngine.UI.Button>()).Where(b => b != null && b.onClick.calls.Count > 0);
+    }
+
+    /// <summary>A button as `tap` names it: its first call's Class.Method, and its argument or its object's name.</summary>
+    static string Name(UnityEngine.UI.Button b)
+    {
+        object a = b.onClick.arguments[0];
+        return b.onClick.calls[0].Key.GetType().Name + "." + b.onClick.calls[0].Value + (a == null ? "" : " " + Convert.ToString(a, CultureInfo.InvariantCulture));
     }
 
     static bool Visible(GameObject go)
@@ -163,12 +148,14 @@ public static class GameStart
             .Where(t => t != null && !string.IsNullOrEmpty(t.text)).Select(t => t.name + "=\"" + t.text.Replace("\n", " ") + "\"");
         var fighters = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<AIChar_Handler>()).Where(a => a != null)
             .Select(a => a.name + " x=" + a.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture) + " health=" + a.mf_Health + " " + a.m_AIState);
+        var buttons = Buttons().ToList();
         string player = PlayerController.myScript != null ? "\nplayer: health=" + PlayerController.myScript.PlayerHealth + " " + PlayerController.myScript.PlayerState : "";
         return "scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name
             + "\ncoins: " + PlayerPrefs.GetInt(MyGamePrefs.TotalCoins)
             + "\nopen: " + string.Join(", ", open)
             + "\ntexts: " + string.Join(", ", texts)
             + player
-            + (fighters.Any() ? "\nfighters: " + string.Join(", ", fighters) : "");
+            + (fighters.Any() ? "\nfighters: " + string.Join(", ", fighters) : "")
+            + "\nbuttons: " + string.Join(", ", buttons.Select(b => buttons.Count(o => Name(o) == Name(b)) > 1 ? Name(b) + " " + b.name : Name(b)));
     }
 }

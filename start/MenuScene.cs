@@ -1,11 +1,12 @@
 /*
  * Builds the Menu scene as its scene file would: the menu managers; the main menu, mode select and
- * level select (30 tiles); the upgrade screens of SuperMan and Spider, with the legacy cosmetics, and
- * the unreachable Lara screen; the store, the coin packs, settings, credits, rate and the popups; the
- * menu character models. Every Tween_* sits on an active object and what it shows starts hidden: a
- * panel at scale 0, a fade or a background switched off. Art is blank placeholders; prices are plain
- * increasing numbers.
+ * level select (30 tiles); the upgrade screens of SuperMan and Spider, with the legacy cosmetics behind
+ * their tabs; the store, the coin packs, settings, credits, rate and the popups; the menu character
+ * models. Every Tween_* sits on an active object and what it shows starts hidden: a panel at scale 0,
+ * a fade or a background switched off. Every button is wired to the calls the game gives it. Art is
+ * blank placeholders; prices are plain increasing numbers.
  */
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,8 +17,15 @@ static class MenuScene
     /// <summary>InAppChecker.OnBtnClick names, in product order (0-4 unlocks, 5-10 coin packs).</summary>
     static readonly string[] Products = { "Btn_UnlckLevels", "Btn_UnlockAllSpiderUpgrades", "Btn_UnlockAllSuperManUpgrades",
         "Btn_UnlockAllUpgrades", "Btn_UnlockAllLevelsUpgrades", "Btn_Pack1", "Btn_Pack2", "Btn_Pack3", "Btn_Pack4", "Btn_Pack5", "Btn_Pack6" };
-    /// <summary>Lara's upgrade tabs, in UpgradeManager.Check_UpgradeTypeF order.</summary>
-    static readonly string[] LaraTabs = { "Hair", "Jacket", "Tattoo", "Gloves", "Shoe", "Stamina" };
+    /// <summary>The UpgradeManager.BtnAct_Upgrades cases of each screen's tabs, in the order the screen builders list its parts.</summary>
+    static readonly string[] SuperManTabs = { "HairBand_M", "Jackets_M", "Tattoo_M", "Gloves_M", "Shoe_M", "Stamina_M",
+        "Punchval_SuperMan", "Health_SuperMan", "Shield_SuperMan", "HealthUpgrade_SuperMan" };
+    static readonly string[] SpiderTabs = { "HairBand_M2", "Jackets_M2", "Tattoo_M2", "Gloves_M2", "Shoe_M2", "Stamina_M2",
+        "Punchval_Spider", "Health_Spider", "Shield_Spider", "HealthUpgrade_Spider" };
+    /// <summary>Which call each button field of an upgrade screen makes: the field's name holds the first word,
+    /// the called method's name starts with the second.</summary>
+    static readonly string[][] Handlers = { new[] { "Buy", "Purchase" }, new[] { "Video", "Call_Video" }, new[] { "Btn_Next", "BtnAct_UpgradeNext" },
+        new[] { "Btn_Prev", "BtnAct_UpgradePrev" }, new[] { "Btn_Equip", "BtnAct_Equip" }, new[] { "Btn_FB", "BtnAct_FB" } };
 
     /// <summary>A menu fighter model and the parts the upgrade screens recolour or switch.</summary>
     class Model
@@ -38,8 +46,7 @@ static class MenuScene
         theme.BGSprites = B.Sprites("ThemeBG", 6);
         theme.Is_NeedBGChange = true;
 
-        Model spider = MakeModel("SpiderModel", models, 0f), superMan = MakeModel("SuperManModel", models, 0f);
-        Model lara = MakeModel("LaraModel", models, -100f);
+        Model spider = MakeModel("SpiderModel", models), superMan = MakeModel("SuperManModel", models);
 
         // Main menu. The black screen fades out as the menu opens; Tween_Mode and Tween_SelectLevel fade it back in.
         Tween_Menu menu = B.Comp<Tween_Menu>("Tween_Menu", ui);
@@ -57,6 +64,7 @@ static class MenuScene
         Text gpSign = B.Text("Text_GPSign", signIn, "Sign In");
         menu.Btns = new[] { B.Button("Btn_Settings", menu.Ttl), B.Button("Btn_Store", menu.Ttl), B.Button("Btn_FreeVideo", menu.Ttl), rate,
             B.Button("Btn_MG", menu.Ttl), signIn, B.Button("Btn_Ach", menu.Ttl), B.Button("Btn_LB", menu.Ttl) };
+        GameObject[] menuOnClick = menu.Btns.Skip(2).ToArray();
         foreach (GameObject b in menu.Btns) Zero(b);
         menu.Players = new[] { spider.Root, superMan.Root };
         menu.Panel_Coins = B.Image("CoinsPanel", ui).gameObject;
@@ -80,9 +88,9 @@ static class MenuScene
         ls.LevelSet = B.Obj("LevelSet", select.BG);
         ls.LevelsObjs = B.Many(30, i => Tile(i + 1, ls.LevelSet));
         ls.LevelLock = B.Sprite("LevelLock");
-        ls.Btn_NextLS = B.Button("Btn_NextLS", levels);
-        ls.Btn_PrevLS = B.Button("Btn_PrevLS", levels);
-        B.Button("Btn_SkipLevel", levels);
+        ls.Btn_NextLS = B.OnClick(B.Button("Btn_NextLS", levels), ls, "BtnAct_Next");
+        ls.Btn_PrevLS = B.OnClick(B.Button("Btn_PrevLS", levels), ls, "BtnAct_Prev");
+        GameObject skipLevel = B.Button("Btn_SkipLevel", levels);
         GameObject levelsBack = B.Button("Btn_Back", levels);
         GameObject levelsUnlock = B.Button("Btn_UnlockAllLevels", levels);
 
@@ -91,14 +99,14 @@ static class MenuScene
         welcome.BlackAlpha = B.Fade("WelcomeAlpha", ui);
         welcome.Panel = B.Panel("WelcomePopup", ui);
         B.Text("WelcomeText", welcome.Panel, "Welcome! Collect your reward of 500 Cash.");
-        B.Button("Btn_Collect", welcome.Panel);
+        B.OnClick(B.Button("Btn_Collect", welcome.Panel), welcome, "Tween_Out");
 
         Tween_DailyBonus daily = B.Comp<Tween_DailyBonus>("Tween_DailyBonus", ui);
         daily.BlackAlpha = B.Fade("DailyBonusAlpha", ui);
         daily.BlackAlpha.GetComponent<Image>().color = new Color(0, 0, 0, 0.95f);
         GameObject dailyPanel = B.Panel("DailyBonusPopup", ui);
         B.Text("DailyBonusText", dailyPanel, "Daily Bonus! Come back every day for more Cash.");
-        B.Button("Btn_Claim", dailyPanel);
+        B.OnClick(B.Button("Btn_Claim", dailyPanel), daily, "Tween_Out");
         daily.Btns = new[] { dailyPanel };
         B.Comp<DailyBonusManager>("DailyBonusManager", managers);
 
@@ -106,60 +114,63 @@ static class MenuScene
         discount.BlackAlpha = B.Fade("DiscountAlpha", ui);
         discount.Panel = B.Panel("DiscountPopup", ui);
         Text discountText = B.Text("Text_Discount", discount.Panel), discountPrice = B.Text("Text_PriceDiscount", discount.Panel);
-        B.Button("Btn_Discount", discount.Panel);
-        B.Button("Btn_CancelDiscount", discount.Panel);
+        GameObject[] discountBtns = { B.Button("Btn_Discount", discount.Panel), B.Button("Btn_CancelDiscount", discount.Panel) };
 
         Tween_GotoCoins gotoCoins = B.Comp<Tween_GotoCoins>("Tween_GotoCoins", ui);
         gotoCoins.BlackAlpha = B.Fade("GetCoinsAlpha", ui);
         GameObject getCoins = B.Panel("GetCoinsPopup", ui);
         B.Text("GetCoinsText", getCoins, "Not enough Cash! Get more in the store.");
-        B.Button("Btn_GotoStore", getCoins);
-        B.Button("Btn_Close", getCoins);
+        B.OnClick(B.Button("Btn_Close", getCoins), gotoCoins, "Tween_Out");
+        GameObject gotoStore = B.OnClick(B.Button("Btn_GotoStore", getCoins), gotoCoins, "Tween_Out");
         gotoCoins.Btns = new[] { getCoins };
 
         Tween_UnlckUpgrade unlocked = B.Comp<Tween_UnlckUpgrade>("Tween_UnlckUpgrade", ui);
         unlocked.BlackAlpha = B.Fade("UnlockedAlpha", ui);
         unlocked.Panel = B.Panel("UnlockedPopup", ui);
         B.Text("UnlockedText", unlocked.Panel, "Upgrade unlocked!");
-        B.Button("Btn_OK", unlocked.Panel);
+        B.OnClick(B.Button("Btn_OK", unlocked.Panel), unlocked, "Tween_Out");
 
         // Store: unlock-all and coin pack buttons with their price labels, paged by Next/Prev.
         Tween_Store store = B.Comp<Tween_Store>("Tween_Store", ui);
         GameObject storePanel = B.Panel("Store", ui);
         store.Btns = new[] { storePanel };
         store.StoreObj = B.Obj("StoreItems", storePanel);
-        store.Btn_NextStore = B.Button("Btn_NextStore", storePanel);
-        store.Btn_PrevStore = B.Button("Btn_PrevStore", storePanel);
+        store.Btn_NextStore = B.OnClick(B.Button("Btn_NextStore", storePanel), store, "BtnActNext_Free");
+        store.Btn_PrevStore = B.OnClick(B.Button("Btn_PrevStore", storePanel), store, "BtnActBack_Free");
         GameObject[] items = B.Many(Products.Length, i => B.Button(Products[i], store.StoreObj));
         Text[] prices = new Text[12];
         for (int i = 0; i < items.Length; i++) prices[i] = B.Text(Products[i].Substring(4) + "Price", items[i]);
         prices[11] = discountPrice;
-        B.Button("Btn_WatchVideo", store.StoreObj);
-        B.Button("Btn_Back", storePanel);
+        GameObject storeVideo = B.Button("Btn_WatchVideo", store.StoreObj);
+        B.OnClick(B.Button("Btn_Back", storePanel), store, "Tween_Out");
+        GameObject coinPacks = B.Button("Btn_CoinPacks", storePanel);
         Text storeCoins = B.Text("StoreCoins", storePanel);
 
         // The older coin-pack pages: their root switches itself off on wake and the store button switches it on again.
         PacksManager packs = B.Comp<PacksManager>("PacksManager", ui);
         GameObject pr = packs.gameObject;
         packs.AlphaBG = B.Fade("PacksAlpha", pr);
-        packs.Btn_Pack = Zero(B.Button("Btn_PackTab", pr));
-        packs.Btn_Free = Zero(B.Button("Btn_FreeTab", pr));
-        packs.Btn_Bundles = Zero(B.Button("Btn_BundlesTab", pr));
-        packs.Btn_Back = Zero(B.Button("Btn_Back", pr));
+        packs.Btn_Pack = Zero(B.OnClick(B.Button("Btn_PackTab", pr), packs, "BtnAct_Page", 1));
+        packs.Btn_Free = Zero(B.OnClick(B.Button("Btn_FreeTab", pr), packs, "BtnAct_Page", 2));
+        packs.Btn_Bundles = Zero(B.OnClick(B.Button("Btn_BundlesTab", pr), packs, "BtnAct_Page", 3));
+        packs.Btn_Back = Zero(B.OnClick(B.Button("Btn_Back", pr), packs, "Pages_Out"));
         packs.SGrey = B.Sprite("TabGrey");
         packs.SRed = B.Sprite("TabRed");
         packs.PackPage = B.Panel("CoinPacks", pr);
         packs.PacksObj = B.Obj("PacksItems", packs.PackPage);
-        packs.Btn_NextPack = B.Button("Btn_NextPack", packs.PackPage);
-        packs.Btn_PrevPack = B.Button("Btn_PrevPack", packs.PackPage);
+        GameObject[] packItems = B.Many(6, i => B.Button("Btn_Pack" + (i + 1), packs.PacksObj));
+        packs.Btn_NextPack = B.OnClick(B.Button("Btn_NextPack", packs.PackPage), packs, "BtnActNext_Pack");
+        packs.Btn_PrevPack = B.OnClick(B.Button("Btn_PrevPack", packs.PackPage), packs, "BtnActBack_Pack");
         packs.FreePage = B.Panel("FreeCash", pr);
         packs.FreesObj = B.Obj("FreeItems", packs.FreePage);
-        packs.Btn_NextFree = B.Button("Btn_NextFree", packs.FreePage);
-        packs.Btn_PrevFree = B.Button("Btn_PrevFree", packs.FreePage);
+        packs.Btn_NextFree = B.OnClick(B.Button("Btn_NextFree", packs.FreePage), packs, "BtnActNext_Free");
+        packs.Btn_PrevFree = B.OnClick(B.Button("Btn_PrevFree", packs.FreePage), packs, "BtnActBack_Free");
         packs.BundlePage = B.Panel("Bundles", pr);
         packs.BundleObj = B.Obj("BundleItems", packs.BundlePage);
-        packs.Btn_NextBundle = B.Button("Btn_NextBundle", packs.BundlePage);
-        packs.Btn_PrevBundle = B.Button("Btn_PrevBundle", packs.BundlePage);
+        packs.Btn_NextBundle = B.OnClick(B.Button("Btn_NextBundle", packs.BundlePage), packs, "BtnActNext_Bundle");
+        packs.Btn_PrevBundle = B.OnClick(B.Button("Btn_PrevBundle", packs.BundlePage), packs, "BtnActBack_Bundle");
+        // The store's button opens the first page, then switches the pages' root on.
+        B.OnClick(B.OnClick(coinPacks, packs, "BtnAct_Page", 1), pr, "SetActive", true);
         packs.Ttl1 = Zero(B.Text("Ttl1", pr, "Coin Packs").gameObject);
         packs.Ttl2 = Zero(B.Text("Ttl2", pr, "Free Cash").gameObject);
         packs.Ttl3 = Zero(B.Text("Ttl3", pr, "Bundles").gameObject);
@@ -171,16 +182,17 @@ static class MenuScene
         Tween_Set set = B.Comp<Tween_Set>("Tween_Set", ui);
         set.SuperMan = menu.SuperMan;
         GameObject settings = B.Panel("Settings", ui);
-        B.Button("Btn_PromoCode", settings);
+        GameObject promo = B.Button("Btn_PromoCode", settings);
         GameObject rateUs = B.Button("Btn_RateUs", settings);
-        B.Button("Btn_Credits", settings);
-        B.Button("Btn_Back", settings);
+        GameObject creditsBtn = B.Button("Btn_Credits", settings);
+        B.OnClick(B.Button("Btn_Back", settings), set, "Tween_Out");
         set.Btns = new[] { settings };
 
         Tween_Credits credits = B.Comp<Tween_Credits>("Tween_Credits", ui);
         GameObject creditsPanel = B.Panel("Credits", ui);
         B.Text("CreditsText", creditsPanel, "Thanks for playing!");
-        B.Button("Btn_Back", creditsPanel);
+        B.OnClick(B.Button("Btn_Back", creditsPanel), credits, "Tween_Out");
+        B.OnClick(creditsBtn, credits, "Tween_In");
         credits.Btns = new[] { creditsPanel };
 
         RateManager rater = B.Comp<RateManager>("RateManager", ui);
@@ -188,18 +200,19 @@ static class MenuScene
         rater.BlackAlpha = B.Fade("RateAlpha", ui);
         rater.Panel_Enjoy = B.Panel("EnjoyPanel", ui);
         B.Text("EnjoyText", rater.Panel_Enjoy, "Enjoying the game?");
-        B.Button("Btn_Yes", rater.Panel_Enjoy);
-        B.Button("Btn_No", rater.Panel_Enjoy);
+        B.OnClick(rateUs, rater, "TweenEnjoy_In");
+        B.OnClick(B.Button("Btn_Yes", rater.Panel_Enjoy), rater, "TweenRate_In");
+        B.OnClick(B.Button("Btn_No", rater.Panel_Enjoy), rater, "Tween_Out");
         rater.Panel_Rate = B.Panel("RatePanel", ui);
         B.Text("RateText", rater.Panel_Rate, "Please rate us!");
-        B.Button("Btn_RateNow", rater.Panel_Rate);
-        B.Button("Btn_Later", rater.Panel_Rate);
+        B.OnClick(B.OnClick(B.Button("Btn_RateNow", rater.Panel_Rate), rater, "BtnAct_Rate"), rater, "Tween_Out");
+        B.OnClick(B.Button("Btn_Later", rater.Panel_Rate), rater, "Tween_Out");
 
         // Upgrade screens. The character switch (survival) is shared by both.
         UpgradeManager um = B.Comp<UpgradeManager>("UpgradeManager", managers);
         um.Players = new[] { spider.Root, superMan.Root };
-        um.Btn_SelectSpiderMan = B.Button("Btn_SelectSpiderMan", ui, false);
-        um.Btn_SelectSuperMan = B.Button("Btn_SelectSuperMan", ui, false);
+        um.Btn_SelectSpiderMan = B.OnClick(B.Button("Btn_SelectSpiderMan", ui, false), um, "SelectSpiderMan");
+        um.Btn_SelectSuperMan = B.OnClick(B.Button("Btn_SelectSuperMan", ui, false), um, "SelectSuperMan");
         um.Btn_Selector = B.Image("Btn_Selector", um.Btn_SelectSuperMan).gameObject;
         um.Panel_UpgradesM = new GameObject[0];
         um.Panel_UpgradesM2 = new GameObject[0];
@@ -208,41 +221,31 @@ static class MenuScene
         um.BtnSprites = B.Sprites("UpgradeTab", 2);
         // Videos still to watch per item: jackets 1 (worn) and 2 (share) need none; stats by level; cosmetics after the first.
         um.UnlockVideoCount_JacketM = um.UnlockVideoCount_JacketM2 = "003333";
-        um.UnlockVideoCount_StaminaM = um.UnlockVideoCount_StaminaM2 = um.UnlockVideoCount_StaminaF = "12345";
+        um.UnlockVideoCount_StaminaM = um.UnlockVideoCount_StaminaM2 = "12345";
         um.UnlockVideoCount_PunchvalSpider = um.UnlockVideoCount_PunchvalSuperMan = "12345";
         um.UnlockVideoCount_HealthUpSpider = um.UnlockVideoCount_HealthUpSuperMan = "12345";
         um.UnlockVideoCount_HairM = um.UnlockVideoCount_GloveM = um.UnlockVideoCount_TattooM = um.UnlockVideoCount_ShoeM = "03333";
         um.UnlockVideoCount_HairM2 = um.UnlockVideoCount_GloveM2 = um.UnlockVideoCount_TattooM2 = um.UnlockVideoCount_ShoeM2 = "03333";
-        um.UnlockVideoCount_HairF = um.UnlockVideoCount_GloveF = um.UnlockVideoCount_JacketF = um.UnlockVideoCount_TattooF = um.UnlockVideoCount_ShoeF = "03333";
 
         Tween_UpgradeM upM = B.Comp<Tween_UpgradeM>("Tween_UpgradeM", ui);
         upM.BG = B.Fade("UpgradeBG_SuperMan", ui);
         upM.Player = superMan.Root;
         GameObject sm = B.Panel("UpgradeSuperMan", ui);
         upM.Btns = new[] { sm };
-        B.Button("Btn_Fight", sm);
-        B.Button("Btn_Back", sm);
+        GameObject smFight = B.Button("Btn_Fight", sm);
+        B.OnClick(B.Button("Btn_Back", sm), upM, "Tween_Out");
         GameObject smUnlock = B.Button("Btn_UnlockAllSuperManUpgrades", sm);
-        SuperManUpgrades(sm, superMan);
+        SuperManUpgrades(sm, superMan, um);
 
         Tween_UpgradeM2 upM2 = B.Comp<Tween_UpgradeM2>("Tween_UpgradeM2", ui);
         upM2.BG = B.Fade("UpgradeBG_Spider", ui);
         upM2.Player = spider.Root;
         GameObject sp = B.Panel("UpgradeSpider", ui);
         upM2.Btns = new[] { sp };
-        B.Button("Btn_Fight", sp);
-        B.Button("Btn_Back", sp);
+        GameObject spFight = B.Button("Btn_Fight", sp);
+        B.OnClick(B.Button("Btn_Back", sp), upM2, "Tween_Out");
         GameObject spUnlock = B.Button("Btn_UnlockAllSpiderUpgrades", sp);
-        SpiderUpgrades(sp, spider);
-
-        Tween_UpgradeF upF = B.Comp<Tween_UpgradeF>("Tween_UpgradeF", ui);
-        upF.Player = lara.Root;
-        GameObject lp = B.Panel("UpgradeLara", ui);
-        upF.Btns = new[] { lp };
-        B.Button("Btn_Back", lp);
-        um.Panel_UpgradesF = B.Many(LaraTabs.Length, i => B.Panel("Lara" + LaraTabs[i], lp));
-        um.Btn_UpgradeTypesF = B.Many(LaraTabs.Length, i => B.Button("Btn_Lara" + LaraTabs[i], lp));
-        LaraUpgrades(um.Panel_UpgradesF, lara);
+        SpiderUpgrades(sp, spider, um);
 
         // Managers.
         MenuManager mm = B.Comp<MenuManager>("MenuManager", managers);
@@ -253,6 +256,15 @@ static class MenuScene
         B.OnClick(B.OnClick(B.OnClick(modeBtns[2], mm, "Check_GameMode", 2), mode, "Tween_Out"), ls, "BtnAct_TimerAttackMode");
         B.OnClick(B.OnClick(modeBtns[3], mode, "Tween_Out"), menu, "Tween_In2");
         B.OnClick(B.OnClick(levelsBack, select, "Tween_Out"), mode, "Tween_In");
+        B.OnClick(menu.Btns[0], set, "Tween_In");
+        B.OnClick(menu.Btns[1], store, "Tween_In");
+        foreach (GameObject b in menuOnClick) B.OnClick(b, mm, "OnBtnClick", b.name);
+        B.OnClick(promo, mm, "OnBtnClick", promo.name);
+        B.OnClick(discountBtns[1], mm, "OnBtnClick", discountBtns[1].name);
+        B.OnClick(skipLevel, mm, "VideoSucces_UnlockLevel");
+        B.OnClick(smFight, mm, "LoadGame");
+        B.OnClick(spFight, mm, "LoadGame");
+        B.OnClick(gotoStore, store, "Tween_In");
         mm.Text_TotalCash = new[] { coins, storeCoins, packsCoins };
         mm.Texts_InApp = prices;
         mm.Btn_Rate = rate;
@@ -275,9 +287,12 @@ static class MenuScene
         iap.Btn_Bundle4 = new GameObject[0];
         iap.Btn_Bundle5 = new GameObject[0];
         iap.Btn_Bundle6 = new GameObject[0];
+        foreach (GameObject b in items.Concat(packItems).Concat(new[] { storeVideo, discountBtns[0], smUnlock, spUnlock }))
+            B.OnClick(b, iap, "OnBtnClick", b.name);
+        B.OnClick(levelsUnlock, iap, "OnBtnClick", "Btn_UnlckLevels");
     }
 
-    static void SuperManUpgrades(GameObject panel, Model m)
+    static void SuperManUpgrades(GameObject panel, Model m, UpgradeManager um)
     {
         Upgrade_JacketM jacket = B.Comp<Upgrade_JacketM>("Jacket", panel);
         jacket.mg_SuperMan = m.Body;
@@ -288,9 +303,9 @@ static class MenuScene
         jacket.Upgrade_JacketObjM = new GameObject[0];
         Fill(jacket);
 
-        Stat(typeof(Upgrade_StaminaM), "Stamina", panel, 200);
-        Stat(typeof(Upgrade_PunchvalSuperMan), "Punch", panel, 300);
-        Stat(typeof(Upgrade_HealthCharSuperMan), "HealthUp", panel, 250);
+        Component stamina = Stat(typeof(Upgrade_StaminaM), "Stamina", panel, 200);
+        Component punch = Stat(typeof(Upgrade_PunchvalSuperMan), "Punch", panel, 300);
+        Component healthUp = Stat(typeof(Upgrade_HealthCharSuperMan), "HealthUp", panel, 250);
 
         Upgrade_HealthvalSuperMan health = B.Comp<Upgrade_HealthvalSuperMan>("Health", panel);
         health.mi_HealthPrice = 500;
@@ -299,38 +314,39 @@ static class MenuScene
         shield.mi_ShieldPrice = 500;
         Fill(shield);
 
-        // Legacy cosmetics (reached only through UpgradeManager.BtnAct_Upgrades).
+        // Legacy cosmetics: their buttons wait for their tab (UpgradeManager.BtnAct_Upgrades).
         Upgrade_HairBandM hair = B.Comp<Upgrade_HairBandM>("HairBand", panel);
         hair.Upgrades_Bands = Previews(hair, 5);
         hair.Price_HairBandM = Prices(100);
         hair.HairNamesM = Names("Hair");
         hair.HairBandObjM = m.Hair;
         hair.Upgrade_BandsMatM = B.Materials("SuperManHair", 6);
-        Fill(hair);
+        Fill(hair, true);
         Upgrade_GlovesM gloves = B.Comp<Upgrade_GlovesM>("Gloves", panel);
         gloves.Upgrades_Gloves = Previews(gloves, 5);
         gloves.Price_GlovesM = Prices(100);
         gloves.GlovesNamesM = Names("Gloves");
         gloves.GloveBaseObjM = m.GloveBase;
         gloves.Upgrade_GloveObjM = m.Gloves;
-        Fill(gloves);
+        Fill(gloves, true);
         Upgrade_ShoeM shoe = B.Comp<Upgrade_ShoeM>("Shoe", panel);
         shoe.Upgrades_Shoes = Previews(shoe, 5);
         shoe.Price_ShoesM = Prices(100);
         shoe.ShoesNamesM = Names("Shoes");
         shoe.ShoeBaseObjM = m.ShoeBase;
         shoe.Upgrade_ShoebjM = m.Shoes;
-        Fill(shoe);
+        Fill(shoe, true);
         Upgrade_TattooM tattoo = B.Comp<Upgrade_TattooM>("Tattoo", panel);
         tattoo.Upgrades_Tattos = Previews(tattoo, 5);
         tattoo.Price_TattoosM = Prices(100);
         tattoo.TattosNamesM = Names("Tattoo");
         tattoo.TattoBaseObjM = m.Tattoo;
         tattoo.Upgrade_TattoObjM = B.Materials("SuperManTattoo", 6);
-        Fill(tattoo);
+        Fill(tattoo, true);
+        Tabs(panel, um, SuperManTabs, new Component[] { hair, jacket, tattoo, gloves, shoe, stamina, punch, health, shield, healthUp });
     }
 
-    static void SpiderUpgrades(GameObject panel, Model m)
+    static void SpiderUpgrades(GameObject panel, Model m, UpgradeManager um)
     {
         Upgrade_JacketM2 jacket = B.Comp<Upgrade_JacketM2>("Jacket", panel);
         jacket.mg_SpiderMan = m.Body;
@@ -342,9 +358,9 @@ static class MenuScene
         jacket.Upgrade_JacketObjM = new GameObject[0];
         Fill(jacket);
 
-        Stat(typeof(Upgrade_StaminaM2), "Stamina", panel, 200);
-        Stat(typeof(Upgrade_PunchvalSpider), "Punch", panel, 300);
-        Stat(typeof(Upgrade_HealthCharSPider), "HealthUp", panel, 250);
+        Component stamina = Stat(typeof(Upgrade_StaminaM2), "Stamina", panel, 200);
+        Component punch = Stat(typeof(Upgrade_PunchvalSpider), "Punch", panel, 300);
+        Component healthUp = Stat(typeof(Upgrade_HealthCharSPider), "HealthUp", panel, 250);
 
         Upgrade_HealthvalSpider health = B.Comp<Upgrade_HealthvalSpider>("Health", panel);
         health.mi_HealthPrice = 500;
@@ -359,78 +375,36 @@ static class MenuScene
         hair.HairNamesM = Names("Hair");
         hair.HairBandObjM = m.Hair;
         hair.Upgrade_BandsMatM = m.Hairs;
-        Fill(hair);
+        Fill(hair, true);
         Upgrade_GlovesM2 gloves = B.Comp<Upgrade_GlovesM2>("Gloves", panel);
         gloves.Upgrades_Gloves = Previews(gloves, 5);
         gloves.Price_GlovesM = Prices(100);
         gloves.GlovesNamesM = Names("Gloves");
         gloves.GloveBaseObjM = m.GloveBase;
         gloves.Upgrade_GloveObjM = m.Gloves;
-        Fill(gloves);
+        Fill(gloves, true);
         Upgrade_ShoeM2 shoe = B.Comp<Upgrade_ShoeM2>("Shoe", panel);
         shoe.Upgrades_Shoes = Previews(shoe, 5);
         shoe.Price_ShoesM = Prices(100);
         shoe.ShoesNamesM = Names("Shoes");
         shoe.ShoeBaseObjM = m.ShoeBase;
         shoe.Upgrade_ShoebjM = m.Shoes;
-        Fill(shoe);
+        Fill(shoe, true);
         Upgrade_TattooM2 tattoo = B.Comp<Upgrade_TattooM2>("Tattoo", panel);
         tattoo.Upgrades_Tattos = Previews(tattoo, 5);
         tattoo.Price_TattoosM = Prices(100);
         tattoo.TattosNamesM = Names("Tattoo");
         tattoo.TattoBaseObjM = m.Tattoo;
         tattoo.Upgrade_TattoObjM = B.Materials("SpiderTattoo", 6);
-        Fill(tattoo);
-    }
-
-    /// <summary>Lara's legacy screen (nothing opens it): one tab panel per upgrade, in LaraTabs order.</summary>
-    static void LaraUpgrades(GameObject[] tabs, Model m)
-    {
-        Upgrade_HairBandF hair = B.Comp<Upgrade_HairBandF>("HairBand", tabs[0]);
-        hair.Upgrades_Bands = Previews(hair, 5);
-        hair.Price_HairBandM = Prices(100);
-        hair.HairNamesM = Names("Hair");
-        hair.HairBandObjM = m.Hair;
-        hair.Upgrade_BandsMatM = m.Hairs;
-        Fill(hair);
-        Upgrade_JacketF jacket = B.Comp<Upgrade_JacketF>("Jacket", tabs[1]);
-        jacket.Upgrades_Jackets = Previews(jacket, 5);
-        jacket.Price_JacketsM = Prices(500);
-        jacket.JacketsNamesM = Names("Jacket");
-        jacket.JacketBaseObjM = m.JacketBase;
-        jacket.Upgrade_JacketObjM = m.Jackets;
-        Fill(jacket);
-        Upgrade_TattooF tattoo = B.Comp<Upgrade_TattooF>("Tattoo", tabs[2]);
-        tattoo.Upgrades_Tattos = Previews(tattoo, 5);
-        tattoo.Price_TattoosM = Prices(100);
-        tattoo.TattosNamesM = Names("Tattoo");
-        tattoo.TattoBaseObjM = m.Tattoo;
-        tattoo.TattoBaseObjM1 = m.Tattoo2;
-        tattoo.Upgrade_TattoObjM = B.Materials("LaraTattoo", 6);
-        Fill(tattoo);
-        Upgrade_GlovesF gloves = B.Comp<Upgrade_GlovesF>("Gloves", tabs[3]);
-        gloves.Upgrades_Gloves = Previews(gloves, 5);
-        gloves.Price_GlovesM = Prices(100);
-        gloves.GlovesNamesM = Names("Gloves");
-        gloves.GloveBaseObjM = m.GloveBase;
-        gloves.Upgrade_GloveObjM = m.Gloves;
-        Fill(gloves);
-        Upgrade_ShoeF shoe = B.Comp<Upgrade_ShoeF>("Shoe", tabs[4]);
-        shoe.Upgrades_Shoes = Previews(shoe, 5);
-        shoe.Price_ShoesM = Prices(100);
-        shoe.ShoesNamesM = Names("Shoes");
-        shoe.ShoeBaseObjM = m.ShoeBase;
-        shoe.ShoeBaseObjM1 = m.ShoeBase2;
-        shoe.Upgrade_ShoebjM = m.Shoes;
-        Fill(shoe);
-        Stat(typeof(Upgrade_StaminaF), "Stamina", tabs[5], 200);
+        Fill(tattoo, true);
+        Tabs(panel, um, SpiderTabs, new Component[] { hair, jacket, tattoo, gloves, shoe, stamina, punch, health, shield, healthUp });
     }
 
     /// <summary>A model with an Animator (IdleBlend drives its float) and its switchable parts.</summary>
-    static Model MakeModel(string name, GameObject parent, float x)
+    static Model MakeModel(string name, GameObject parent)
     {
         var m = new Model { Root = B.Obj(name, parent) };
-        m.Root.transform.localPosition = new Vector3(x, -5.47f, 0);
+        m.Root.transform.localPosition = new Vector3(0, -5.47f, 0);
         m.Root.AddComponent<Animator>();
         m.Root.AddComponent<IdleBlend>();
         m.Body = Skin("Body", m.Root);
@@ -471,6 +445,7 @@ static class MenuScene
         GameObject t = B.Button("Level " + n, levelSet);
         t.transform.localPosition = new Vector3(995 * ((n - 1) / 5) + 180 * ((n - 1) % 5 - 2), 0, 0);
         LevelDetails d = t.AddComponent<LevelDetails>();
+        B.OnClick(t, d, "BtnAct_Level");
         d.LevelNo = n;
         d.Text_LevelNo = B.Text("Text_Level" + n, t);
         d.Stars = B.Many(3, i => B.Image("Star" + (i + 1), t).gameObject);
@@ -485,24 +460,46 @@ static class MenuScene
         return B.Many(count, i => Zero(B.Image(c.name + ".Item" + (i + 1), c.gameObject).gameObject));
     }
 
-    /// <summary>Gives every unset Text, Image and GameObject field of an upgrade screen a child named
-    /// Screen.Field: a button for a Btn_* field, an image otherwise.</summary>
-    static void Fill(Component c)
+    /// <summary>Gives every unset GameObject, Text and Image field of an upgrade screen a child named
+    /// Screen.Field: a button for a Btn_* field, wired to the screen's handler (switched off when hidden,
+    /// to wait for its tab), an image otherwise; a price or video-count text sits under its button.</summary>
+    static void Fill(Component c, bool hidden = false)
     {
-        foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+        FieldInfo[] fields = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(c) == null).ToArray();
+        foreach (FieldInfo f in fields.Where(f => f.FieldType == typeof(GameObject) && f.Name.StartsWith("Btn_")))
         {
-            if (f.GetValue(c) != null) continue;
-            string name = c.name + "." + f.Name;
-            if (f.FieldType == typeof(Text)) f.SetValue(c, B.Text(name, c.gameObject));
+            GameObject b = B.Button(c.name + "." + f.Name, c.gameObject, !hidden);
+            string[] h = f.Name.Contains("Equiped") ? null : Handlers.FirstOrDefault(x => f.Name.Contains(x[0]));
+            MethodInfo m = h == null ? null : c.GetType().GetMethods().FirstOrDefault(x => x.Name.StartsWith(h[1]) && x.DeclaringType == c.GetType());
+            if (m != null) B.OnClick(b, c, m.Name);
+            f.SetValue(c, b);
+        }
+        foreach (FieldInfo f in fields)
+        {
+            string name = c.name + "." + f.Name, under = f.Name.Contains("Price") ? "Buy" : f.Name.Contains("Video") ? "Video" : null;
+            FieldInfo button = under == null ? null : fields.FirstOrDefault(x => x.Name.StartsWith("Btn_") && x.Name.Contains(under));
+            GameObject parent = button == null ? c.gameObject : (GameObject)button.GetValue(c);
+            if (f.FieldType == typeof(Text)) f.SetValue(c, B.Text(name, parent));
             else if (f.FieldType == typeof(Image)) f.SetValue(c, B.Image(name, c.gameObject));
-            else if (f.FieldType == typeof(GameObject))
-                f.SetValue(c, f.Name.StartsWith("Btn_") ? B.Button(name, c.gameObject) : B.Image(name, c.gameObject).gameObject);
+            else if (f.FieldType == typeof(GameObject) && !f.Name.StartsWith("Btn_")) f.SetValue(c, B.Image(name, c.gameObject).gameObject);
+        }
+    }
+
+    /// <summary>A tab button per part of an upgrade screen, wired to UpgradeManager.BtnAct_Upgrades; a cosmetic
+    /// part's tab also switches its next and prev buttons on.</summary>
+    static void Tabs(GameObject panel, UpgradeManager um, string[] cases, Component[] parts)
+    {
+        for (int i = 0; i < cases.Length; i++)
+        {
+            GameObject tab = B.OnClick(B.Button("Tab_" + cases[i], panel), um, "BtnAct_Upgrades", cases[i]);
+            foreach (FieldInfo f in parts[i].GetType().GetFields().Where(f => f.Name.StartsWith("Btn_Next") || f.Name.StartsWith("Btn_Prev")))
+                if (!((GameObject)f.GetValue(parts[i])).activeSelf) B.OnClick(tab, (GameObject)f.GetValue(parts[i]), "SetActive", true);
         }
     }
 
     /// <summary>A stat screen (stamina, punch, health-up): 5 levels priced by step, each +5 %, bars
     /// 2/12 .. 12/12, its texts and buttons filled, "Full" hidden.</summary>
-    static void Stat(System.Type type, string name, GameObject panel, int step)
+    static Component Stat(System.Type type, string name, GameObject panel, int step)
     {
         Component c = B.Obj(name, panel).AddComponent(type);
         foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -514,6 +511,7 @@ static class MenuScene
         }
         Fill(c);
         ((GameObject)type.GetField("Btn_PowerFull").GetValue(c)).SetActive(false);
+        return c;
     }
 
     static int[] Prices(int step) { return B.Many(5, i => step * (i + 1)); }

@@ -7,6 +7,7 @@
  * Every panel starts hidden; `show` lists it by name when it is open (see the names below).
  */
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -60,7 +61,8 @@ static class ThemeScene
         playArea.BtnSkip = B.Button("BtnSkip", hud, false);
         playArea.Btn_Health = B.Button("Btn_Health", hud, false);
         playArea.Btn_Shield = B.Button("Btn_Shield", hud, false);
-        B.Button("Btn_Crouch", hud);
+        // The crouch button's press and release (an event trigger in the scene file).
+        GameObject crouch = B.Button("Btn_Crouch", hud), stand = B.Button("Btn_Crouch_Release", hud);
         Image icon = B.Image("PlayerIcon", hud);
         Text playerName = B.Text("Text_PlayerName", hud);
         Image life = B.Image("PlayerLifeBar", hud), lifeRed = B.Image("PlayerLifeBarRed", hud), stamina = B.Image("PlayerStaminaBar", hud);
@@ -81,7 +83,8 @@ static class ThemeScene
         Image bossLife = B.Image("BossLife", bossBar);
 
         GameObject pause = B.Page("PausePage", canvas);
-        B.Buttons("Btn_Pause", pause, 3);   // resume, home, retry
+        GameObject[] pauseBtns = { B.Button("Btn_Resume", pause), B.Button("Btn_Home", pause), B.Button("Btn_Retry", pause) };
+        GameObject unlockLevels = B.Button("Btn_UnlckLevels", pause);
 
         GameObject countObj = B.Obj("CountObj", canvas, false);
         Counting counting = countObj.AddComponent<Counting>();
@@ -99,8 +102,8 @@ static class ThemeScene
         GameObject[] stars = B.Many(3, i => B.Panel("Star" + (i + 1), lcPanel));
         foreach (GameObject s in stars) s.AddComponent<Image>().sprite = B.Sprite("Star");
         GameObject doubleReward = B.Button("Btn_DbleReward", lcPanel);
-        B.Button("Btn_Next", lcPanel);
-        B.Button("Btn_RetryLC", lcPanel);
+        GameObject[] lcBtns = { doubleReward, B.Button("Btn_FBShare", lcPanel), B.Button("Btn_FBLike", lcPanel), B.Button("Btn_MG", lcPanel),
+            B.Button("Btn_WatchVideo", lcPanel), B.Button("Btn_Next", lcPanel), B.Button("Btn_RetryLC", lcPanel) };
         lc.Obj3d = At("LC_Obj3d", null, 0f);
         lc.Obj3d.transform.localPosition = new Vector3(0f, -10f, 0f);
         string[] lcModels = { "LC_SuperMan", "LC_Lara", "LC_Spider" };
@@ -112,24 +115,23 @@ static class ThemeScene
         GameObject lfPanel = B.Panel("LevelFail", lf.BlackAlpha);
         lf.Btns = new[] { lfPanel };
         Text rewardsLF = B.Text("Text_RewardsLF", lfPanel), killedLF = B.Text("Text_KilledEnemiesLF", lfPanel), lfCoins = B.Text("Text_CoinsLF", lfPanel);
-        B.Button("Btn_RetryLF", lfPanel);
-        B.Button("Btn_UpgradeLF", lfPanel);
-        B.Button("Btn_Home", lfPanel);
+        GameObject[] lfBtns = { B.Button("Btn_RetryLF", lfPanel), B.Button("Btn_UpgradeLF", lfPanel), B.Button("Btn_Home", lfPanel) };
 
         Tween_GameResumeLife resume = B.Comp<Tween_GameResumeLife>("Tween_GameResumeLife", canvas);
         resume.BlackAlpha = B.Fade("ResumeFade", resume.gameObject);
         resume.Panel = B.Panel("ResumePopup", resume.BlackAlpha);
-        B.Button("Btn_WatchVideoResume", resume.Panel);
-        B.Button("Btn_NoThanks", resume.Panel);
+        GameObject[] resumeBtns = { B.Button("Btn_WatchVideoResume", resume.Panel), B.Button("Btn_NoThanks", resume.Panel) };
 
         Tween_RatePopUp rate = B.Comp<Tween_RatePopUp>("Tween_RatePopUp", canvas);
         rate.BlackAlpha = B.Fade("RateFade", rate.gameObject);
         rate.Btns = new[] { B.Panel("RatePopup", rate.BlackAlpha) };
         Text rateText = B.Text("Text_Rate", rate.Btns[0]);
+        GameObject[] rateBtns = { B.Button("Btn_RateSuccess", rate.Btns[0]), B.Button("Btn_RateCancel", rate.Btns[0]) };
         Tween_SharePopUp share = B.Comp<Tween_SharePopUp>("Tween_SharePopUp", canvas);
         share.BlackAlpha = B.Fade("ShareFade", share.gameObject);
         share.Btns = new[] { B.Panel("SharePopup", share.BlackAlpha) };
         Text shareText = B.Text("Text_Share", share.Btns[0]);
+        GameObject[] shareBtns = { B.Button("Btn_ShareSuccess", share.Btns[0]), B.Button("Btn_ShareCancel", share.Btns[0]) };
         Tween_LaraPopUp lara = B.Comp<Tween_LaraPopUp>("Tween_LaraPopUp", canvas);
         lara.BlackAlpha = B.Fade("LaraFade", lara.gameObject);
         lara.Btns = new[] { B.Panel("LaraPopup", lara.BlackAlpha) };
@@ -139,9 +141,12 @@ static class ThemeScene
         Tween_Tutorial tutDone = B.Comp<Tween_Tutorial>("Tween_Tutorial", canvas);
         tutDone.BlackAlpha = B.Fade("TutorialFade", tutDone.gameObject);
         tutDone.Btns = new[] { B.Panel("TutorialDone", tutDone.BlackAlpha) };
+        GameObject tutDoneOk = B.Button("Btn_TutDone", tutDone.Btns[0]);
+        B.OnClick(playArea.BtnSkip, tutDone, "Tween_In");
         Tween_UpgradeReminder reminder = B.Comp<Tween_UpgradeReminder>("Tween_UpgradeReminder", canvas);
         reminder.BlackAlpha = B.Fade("ReminderFade", reminder.gameObject);
         reminder.Panel = B.Panel("UpgradeReminder", reminder.BlackAlpha);
+        B.OnClick(B.Button("Btn_Close", reminder.Panel), reminder, "Tween_Out");
         Tween_UnlockedPowerUp unlocked = B.Comp<Tween_UnlockedPowerUp>("Tween_UnlockedPowerUp", canvas);
         unlocked.BlackAlpha = B.Fade("PowerUnlockedFade", unlocked.gameObject);
         string[] powerNames = { "PowerUnlocked_Punch", "PowerUnlocked_AxeKick", "PowerUnlocked_FootBazo" };
@@ -166,7 +171,7 @@ static class ThemeScene
         tut.Swipe_Down_L = B.Page("Hint_SwipeDownLeft", tut.gameObject);
         tut.mg_HealthBtn = B.Page("Hint_HealthBtn", tut.gameObject);
         tut.mg_ShieldBtn = B.Page("Hint_ShieldBtn", tut.gameObject);
-        B.Button("Btn_OK", tut.mg_ShieldBtn);
+        B.OnClick(B.Button("Btn_OK", tut.mg_ShieldBtn), tut, "Btn_OK");
 
         Text_Up textUp = B.Comp<Text_Up>("Text_Up", canvas);
         textUp.GameCanvas = canvas;
@@ -202,6 +207,10 @@ static class ThemeScene
         pa.Power_Punch = powers[0];
         pa.Power_AxeKick = powers[1];
         pa.Power_FootBazo = powers[2];
+        B.OnClick(crouch, pa, "BtnAct_Crouch", true);
+        B.OnClick(stand, pa, "BtnAct_Crouch", false);
+        string[] attacks = { "SpecialPlayerAttack_PuchR1", "SpecialPlayerAttack_AxeKick", "SpecialPlayerAttack_FootBazo" };
+        for (int i = 0; i < 3; i++) B.OnClick(powers[i], pa, attacks[i]);
 
         B.Comp<AIChar_Generator>("AIChar_Generator").im_HealthBar = bossLife;
         AIPrefab_Handler prefabHandler = B.Comp<AIPrefab_Handler>("AIPrefab_Handler");
@@ -276,6 +285,18 @@ static class ThemeScene
         gm.BtnDoubleReward = doubleReward;
         gm.mg_HealthBtn = playArea.Btn_Health;
         gm.mg_ShieldBtn = playArea.Btn_Shield;
+        B.OnClick(playArea.BtnPause, gm, "BtnAct_PauseIn");
+        B.OnClick(playArea.Btn_Health, gm, "FillHealth");
+        B.OnClick(playArea.Btn_Shield, gm, "ApplyShield");
+        string[] pauseCalls = { "BtnAct_PauseOut", "BtnAct_Home", "BtnAct_RetryPause" }, lfCalls = { "BtnAct_RetryLF", "BtnAct_UpgradeLF", "BtnAct_Home" };
+        for (int i = 0; i < 3; i++) B.OnClick(pauseBtns[i], gm, pauseCalls[i]);
+        for (int i = 0; i < 3; i++) B.OnClick(lfBtns[i], gm, lfCalls[i]);
+        B.OnClick(lcBtns[5], gm, "BtnAct_Next");
+        B.OnClick(lcBtns[6], gm, "BtnAct_RetryLC");
+        B.OnClick(resumeBtns[1], gm, "RajectedVideoLife");
+        B.OnClick(tutDoneOk, gm, "BtnAct_TutDone");
+        foreach (GameObject b in lcBtns.Take(5).Concat(rateBtns).Concat(shareBtns).Concat(new[] { unlockLevels, resumeBtns[0] }))
+            B.OnClick(b, gm, "OnBtnClick", b.name);
     }
 
     /// <summary>A player rig, inactive: Animator and PlayerController on the root (tag "Player");

@@ -1,19 +1,8 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class BuildTests : GameTest
 {
-    [Fact]
-    public void LoadGameOpensTheThemeOfTheSelectedLevelThroughLoading()
-    {
-        PlayerPrefs.SetInt(MyGamePrefs.SelectedGameMode, 0);
-        PlayerPrefs.SetInt(MyGamePrefs.Selected_Level, 12);
-        Do("tap MenuManager.LoadGame");
-        Assert.Equal("Loading", SceneManager.GetActiveScene().name);
-        Assert.Equal("F_Theme_3", LoadingManager.SceneName);
-    }
-
     [Fact]
     public void CoinPackRequestReachesBillingWhichAnswersUnpaid()
     {

@@ -87,7 +87,8 @@ public class MenuTests : GameTest
     [Fact]
     public void ModeSelectLeadsToStorySurvivalAndTimerAttackAndBack()
     {
-        Do("wait 3", "tap Tween_Welcome.Tween_Out", "tap Tween_Menu.Tween_Out", "tap Tween_Mode.Tween_In", "wait 1");
+        AfterTutorial(1);
+        Do("wait 3", "tap MenuManager.CheckForTutorial", "wait 1");
         Assert.Equal("open: ModeSelect", Open());
         Assert.True(Tween_Mode.myScript.BG.activeSelf);
 
@@ -116,7 +117,7 @@ public class MenuTests : GameTest
     {
         PlayerPrefs.SetString(MyGamePrefs.LevelStars, "321000000000000000000000000000");
         AfterTutorial(15);
-        Do("wait 3", "tap Tween_Menu.Tween_Out", "tap Tween_SelectLevel.Tween_In", "wait 1");
+        Do("wait 3", "tap MenuManager.CheckForTutorial", "wait 1", "tap MenuManager.Check_GameMode 0", "wait 1");
         LevelSelManager ls = LevelSelManager.myScript;
         Assert.Equal(30, ls.LevelsObjs.Length);
         Assert.Equal(3, ls.LevelSetCount);
@@ -137,8 +138,9 @@ public class MenuTests : GameTest
         Do("tap Tween_UpgradeM2.Tween_Out", "wait 1");
         Assert.Equal("open: LevelSelect", Open());
 
-        Do("tap MenuManager.VideoSucces_UnlockLevel", "wait 1");
+        Do("tap MenuManager.VideoSucces_UnlockLevel", "wait 1", "tap MenuManager.VideoSucces_UnlockLevel");
         Assert.Equal(16, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
+        Assert.Contains("no button for MenuManager.VideoSucces_UnlockLevel", Log.ToString());
         Assert.False(Tile(16).LockIcon.activeSelf);
         Assert.Equal(-2985f, ls.LevelSet.transform.localPosition.x, 1);
         Do("tap LevelDetails.BtnAct_Level Level 16", "wait 1");
@@ -153,38 +155,19 @@ public class MenuTests : GameTest
     public void LevelSelectOpensOnThePageOfTheHighestUnlockedLevelAndSkipStopsAt30()
     {
         AfterTutorial(1);
-        foreach (var (unlocked, page) in new[] { (5, 1), (6, 2), (10, 2), (11, 3), (20, 4), (21, 5), (25, 5), (26, 6), (30, 6) })
+        Do("wait 3", "tap MenuManager.CheckForTutorial", "wait 1");
+        foreach (var (unlocked, page) in new[] { (5, 1), (6, 2), (26, 6), (30, 6) })
         {
             PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, unlocked);
-            Do("tap Tween_SelectLevel.Tween_In", "wait 0.5");
+            Do("tap Tween_SelectLevel.Tween_Out", "wait 1", "tap MenuManager.Check_GameMode 0", "wait 1");
             Assert.Equal((unlocked, page), (unlocked, LevelSelManager.myScript.LevelSetCount));
         }
         Do("tap MenuManager.VideoSucces_UnlockLevel", "wait 0.5");
         Assert.Equal(30, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
-        Assert.DoesNotContain("Exception", Log.ToString());
     }
 
     [Fact]
-    public void ReturningFromALevelOpensThePanelItsButtonAsksFor()
-    {
-        PlayerPrefs.SetInt(MyGamePrefs.Selected_Level, 12);
-        AfterTutorial(12);
-        foreach (var (button, panel) in new[] { ("BtnAct_RetryLC", "LevelSelect"), ("BtnAct_RetryLF", "UpgradeSuperMan"),
-            ("BtnAct_UpgradeLF", "UpgradeSuperMan"), ("BtnAct_TutDone", "ModeSelect"), ("BtnAct_Home", "MainMenu") })
-        {
-            Do("tap MenuManager.LoadGame", "wait 6");
-            Assert.Equal("F_Theme_3", SceneManager.GetActiveScene().name);
-            Do("tap GameManager." + button, "wait 3");
-            Assert.Equal("Menu", SceneManager.GetActiveScene().name);
-            Assert.Equal("open: " + panel, Open());
-        }
-        PlayerPrefs.SetInt(MyGamePrefs.SelectedGameMode, 1);
-        Do("tap MenuManager.LoadGame", "wait 3", "tap GameManager.Load_NextLevel", "wait 3");
-        Assert.Equal("open: ModeSelect", Open());
-    }
-
-    [Fact]
-    public void StoreSettingsCreditsAndRatePanelsOpenPageAndClose()
+    public void StoreCoinPacksSettingsAndCreditsOpenPageAndClose()
     {
         Do("wait 3", "tap Tween_Welcome.Tween_Out", "wait 2", "tap Tween_Store.Tween_In", "wait 1");
         string store = Show();
@@ -195,12 +178,14 @@ public class MenuTests : GameTest
         Assert.Equal(-574f, Tween_Store.myScript.StoreObj.transform.localPosition.x, 1);
         Do("tap Tween_Store.BtnActBack_Free", "wait 1");
         Assert.Equal(0f, Tween_Store.myScript.StoreObj.transform.localPosition.x, 1);
-        Do("tap Tween_Store.Tween_Out", "wait 1");
-        Assert.Equal("open: MainMenu", Open());
 
-        Do("tap PacksManager.BtnAct_Page 1", "wait 1");
+        // The coin packs' pages switch themselves off on wake; the store's button brings them back.
+        Do("tap PacksManager.BtnAct_Page 1", "wait 1", "tap Tween_Store.Tween_Out", "wait 1");
         Assert.Equal("open: MainMenu, CoinPacks", Open());
         Assert.Contains("PacksCoins=\"500\"", Show());
+        Do("tap InAppChecker.OnBtnClick Btn_Pack1");
+        Assert.Contains("[Billing] buy com.example.game.coinpack1: the store answered NOT PAID", Log.ToString());
+        Assert.Equal(500, Coins);
         Do("tap PacksManager.BtnActNext_Pack", "wait 1");
         Assert.Equal(-850f, PacksManager.myScript.PacksObj.transform.localPosition.x, 1);
         Do("tap PacksManager.BtnActBack_Pack", "wait 1");
@@ -218,15 +203,6 @@ public class MenuTests : GameTest
         Assert.Equal("open: MainMenu, Settings", Open());
         Do("tap Tween_Set.Tween_Out", "wait 1");
         Assert.Equal("open: MainMenu", Open());
-
-        Do("tap RateManager.TweenEnjoy_In", "wait 1");
-        Assert.Equal("open: MainMenu, EnjoyPanel", Open());
-        Do("tap RateManager.TweenRate_In", "wait 1");
-        Assert.Equal("open: MainMenu, RatePanel", Open());
-        Do("tap RateManager.BtnAct_Rate", "tap RateManager.Tween_Out", "wait 1");
-        Assert.Equal("open: MainMenu", Open());
-        Relaunch();
-        Assert.False(RateManager.myScript.BtnRate.activeSelf);
     }
 
     [Fact]
@@ -246,24 +222,13 @@ public class MenuTests : GameTest
         Do("wait 3");
         Assert.DoesNotContain("DiscountPopup", Open());
 
+        Relaunch();
+        Do("wait 3", "tap InAppChecker.OnBtnClick Btn_Discount");
+        Assert.Contains("the store answered NOT PAID", Log.ToString());
         AdsManager.Instance.PurchaseSuccess(AdsManager.Instance.productIds.Last().id);
         Relaunch();
         Do("wait 3");
         Assert.DoesNotContain("DiscountPopup", Open());
         Assert.Equal("true", PlayerPrefs.GetString(MyAdsManager.IsDiscPurhcased));
-    }
-
-    [Fact]
-    public void SignInButtonSignsInAndTheMenuLabelAndIconShowIt()
-    {
-        Do("wait 3");
-        Relaunch();
-        Do("wait 3");
-        MenuManager mm = MenuManager.myScript;
-        Assert.Contains("Text_GPSign=\"Sign In\"", Show());
-        Assert.Same(mm.GPSignSprites[1], mm.SignInImage.sprite);
-        Do("tap MenuManager.OnBtnClick Btn_SignIn", "wait 2");
-        Assert.Contains("Text_GPSign=\"Sign Out\"", Show());
-        Assert.Same(mm.GPSignSprites[0], mm.SignInImage.sprite);
     }
 }

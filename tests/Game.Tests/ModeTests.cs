@@ -31,7 +31,7 @@ public class ModeTests : GameTest
     {
         PlayerPrefs.SetString(MyGamePrefs.IsNeedTut, "Done");
         Relaunch();
-        Do("wait 3", "tap Tween_Menu.Tween_Out", "tap Tween_Mode.Tween_In", "wait 1", "tap MenuManager.Check_GameMode " + mode, "wait 1");
+        Do("wait 3", "tap MenuManager.CheckForTutorial", "wait 1", "tap MenuManager.Check_GameMode " + mode, "wait 1");
     }
 
     [Fact]

@@ -28,11 +28,12 @@ public class SocialTests : LevelPlayTest
         Assert.Null(GameObject.Find("Btn_Rate"));
 
         // The settings' rate panel.
+        ToMainMenu();
         Do("tap Tween_Set.Tween_In", "wait 1", "tap RateManager.TweenEnjoy_In", "wait 1");
         Assert.Contains("EnjoyPanel", Show());
         Do("tap RateManager.TweenRate_In", "wait 1");
         Assert.Contains("RateText=\"Please rate us!\"", Show());
-        Do("tap RateManager.BtnAct_Rate", "tap RateManager.Tween_Out", "wait 1");
+        Do("tap RateManager.BtnAct_Rate", "wait 1");
         Assert.DoesNotContain("RatePanel", Show());
         Assert.Null(GameObject.Find("Btn_RateUs"));
         Relaunch();
@@ -92,7 +93,7 @@ public class SocialTests : LevelPlayTest
     [Fact]
     public void PromoCodePaysOnceAndTellsOtherCodesApart()
     {
-        Do("wait 3");
+        Do("wait 3", "tap Tween_Set.Tween_In", "wait 1");
         int coins = Coins;
         Do("tap MenuManager.OnBtnClick Btn_PromoCode");
         Assert.Contains("Enter Promo Code and get 1000 Cash for Free.!! (text field)", Log.ToString());
@@ -116,16 +117,21 @@ public class SocialTests : LevelPlayTest
         PlayerPrefs.SetInt(MyGamePrefs.Count_Punches, 99);
         Veteran();
         Assert.DoesNotContain("[PlayGames] signed in", Since(Log.ToString().LastIndexOf("[Scene] Menu")));
+        MenuManager mm = MenuManager.myScript;
         Assert.Contains("Text_GPSign=\"Sign In\"", Show());
+        Assert.Same(mm.GPSignSprites[1], mm.SignInImage.sprite);
         Do("tap MenuManager.OnBtnClick Btn_SignIn", "wait 3");
         Assert.Contains("Text_GPSign=\"Sign Out\"", Show());
+        Assert.Same(mm.GPSignSprites[0], mm.SignInImage.sprite);
         Do("tap MenuManager.OnBtnClick Btn_Ach", "tap MenuManager.OnBtnClick Btn_LB");
         Assert.Contains("[PlayGames] achievements unlocked: none", Log.ToString());
         Assert.Contains("[PlayGames] leaderboard: no score", Log.ToString());
 
         Win(1);
         Assert.Contains("[PlayGames] score " + Coins + " submitted", Log.ToString());
-        Do("tap GameManager.BtnAct_Next", "wait 3", "tap MenuManager.OnBtnClick Btn_Ach", "tap MenuManager.OnBtnClick Btn_LB");
+        Do("tap GameManager.BtnAct_Next", "wait 3");
+        ToMainMenu();
+        Do("tap MenuManager.OnBtnClick Btn_Ach", "tap MenuManager.OnBtnClick Btn_LB");
         Assert.Contains("[PlayGames] achievements unlocked: 0, 7", Log.ToString());
         Assert.Contains("[PlayGames] leaderboard: best " + Coins, Log.ToString());
     }

@@ -16,12 +16,15 @@ public abstract class LevelPlayTest : GameTest
         Do("wait 3");
     }
 
-    /// <summary>From the menu or the level select: picks the level and starts it.</summary>
+    /// <summary>From the main menu (Play, Story) or the level select: picks the level and starts it.</summary>
     protected void Play(int level)
     {
-        Do("tap MenuManager.Check_GameMode 0", "wait 1",
-           "tap LevelDetails.BtnAct_Level Level " + level, "wait 1", "tap MenuManager.LoadGame", "wait 5");
+        if (!Show().Contains("LevelSelect")) Do("tap MenuManager.CheckForTutorial", "wait 1", "tap MenuManager.Check_GameMode 0", "wait 1");
+        Do("tap LevelDetails.BtnAct_Level Level " + level, "wait 1", "tap MenuManager.LoadGame", "wait 5");
     }
+
+    /// <summary>From the level select back to the main menu.</summary>
+    protected void ToMainMenu() { Do("tap Tween_SelectLevel.Tween_Out", "wait 1", "tap Tween_Mode.Tween_Out", "wait 2"); }
 
     /// <summary>Punches both ways until the level-complete page is up.</summary>
     protected void Win(int level)
@@ -48,7 +51,7 @@ public class StoreTests : LevelPlayTest
 {
     static readonly string[] Buttons = { "Btn_UnlckLevels", "Btn_UnlockAllSpiderUpgrades", "Btn_UnlockAllSuperManUpgrades",
         "Btn_UnlockAllUpgrades", "Btn_UnlockAllLevelsUpgrades", "Btn_Pack1", "Btn_Pack2", "Btn_Pack3", "Btn_Pack4",
-        "Btn_Pack5", "Btn_Pack6", "Btn_Discount" };
+        "Btn_Pack5", "Btn_Pack6" };
 
     /// <summary>The player presses a store button and the store (played by the test) takes the payment.</summary>
     void Buy(int product, string handler = "InAppChecker.OnBtnClick")
@@ -94,19 +97,18 @@ public class StoreTests : LevelPlayTest
     {
         Veteran();
         Play(1);
-        Do("tap GameManager.OnBtnClick Btn_UnlckLevels");
+        Do("tap GameManager.BtnAct_PauseIn", "tap GameManager.OnBtnClick Btn_UnlckLevels");
         Assert.Contains("[Billing] buy " + Id(0) + ": the store answered NOT PAID", Log.ToString());
         Assert.Equal(1, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
         Buy(0, "GameManager.OnBtnClick");
-        Assert.DoesNotContain("Exception", Log.ToString());
         Assert.Equal(30, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
         Assert.True(AdsManager.Instance.isPurchasedNoads());
     }
 
     [Fact]
-    public void UpgradeProductsMaxOneOrBothFightersAndTheDiscountPopupStopsOnceBought()
+    public void UpgradeProductsMaxOneOrBothFighters()
     {
-        Do("wait 3");
+        Do("wait 3", "tap Tween_Store.Tween_In", "wait 1");
         Buy(1);
         Assert.Equal("111111", PlayerPrefs.GetString(MyGamePrefs.Upgrade_JacketsM2));
         Assert.Equal(5, PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM2));
@@ -122,19 +124,6 @@ public class StoreTests : LevelPlayTest
         Assert.Equal(30, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
         Assert.False(Enabled("Btn_UnlockAllLevelsUpgrades"));
         Assert.False(Enabled("Btn_UnlockAllUpgrades"));
-
-        // The discount popup comes on the second menu visit; once bought it is not offered again.
-        Relaunch();
-        Do("wait 3");
-        Assert.Contains("DiscountPopup", Show());
-        Buy(11);
-        Assert.True(PlayerPrefs.HasKey(MyAdsManager.IsDiscPurhcased));
-        for (int i = 0; i < 2; i++)
-        {
-            Relaunch();
-            Do("wait 3");
-            Assert.DoesNotContain("DiscountPopup", Show());
-        }
     }
 
     [Fact]

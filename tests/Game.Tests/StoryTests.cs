@@ -14,7 +14,7 @@ public class StoryTests : GameTest
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, level);
         foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
         Relaunch();
-        Do("wait 3", "tap Tween_DailyBonus.Tween_Out", "tap Tween_Menu.Tween_Out", "wait 1", "tap MenuManager.Check_GameMode 0",
+        Do("wait 3", "tap Tween_DailyBonus.Tween_Out", "tap MenuManager.CheckForTutorial", "wait 1", "tap MenuManager.Check_GameMode 0",
            "wait 1", "tap LevelDetails.BtnAct_Level Level " + level,
            "wait 1", "tap MenuManager.LoadGame", "wait " + wait);
     }
@@ -152,6 +152,8 @@ public class StoryTests : GameTest
         Do("tap GameManager.OnBtnClick Btn_DbleReward", "wait 1");
         Assert.Contains("coins: " + (coins + 2400) + "\nopen: LevelComplete, Star1, Star2, Star3\ntexts: Text_Rewards=\"2400\"", Show());
         Assert.False(GameManager.myScript.BtnDoubleReward.activeSelf);
+        Do("tap GameManager.OnBtnClick Btn_DbleReward", "wait 1");
+        Assert.Equal(coins + 2400, Coins);
 
         Do("tap GameManager.BtnAct_Next", "wait 1");
         Assert.Contains("SharePopup", Show());   // on the share levels
@@ -261,7 +263,8 @@ public class StoryTests : GameTest
     {
         Play(1, 8f);
         Kill();
-        Do("tap GameManager.BtnAct_PauseIn");
+        Do("tap GameManager.BtnAct_PauseIn", "tap GameManager.BtnAct_Next");
+        Assert.Contains("no button for GameManager.BtnAct_Next", Log.ToString());
         string paused = Show();
         Assert.Contains("open: HUD, PausePage", paused);
         Do("wait 20", "touch 900 360", "wait 1");

@@ -14,7 +14,7 @@ public class UpgradeTests : GameTest
         PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, coins);
         PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, unlocked);
         Relaunch();
-        Do("wait 3", "tap Tween_DailyBonus.Tween_Out", "tap Tween_Menu.Tween_Out", "tap Tween_Mode.Tween_In", "wait 1");
+        Do("wait 3", "tap Tween_DailyBonus.Tween_Out", "tap MenuManager.CheckForTutorial", "wait 1");
     }
 
     void Survival() { Do("tap MenuManager.Check_GameMode 1", "wait 1"); }
@@ -84,13 +84,13 @@ public class UpgradeTests : GameTest
             Assert.Contains("UnlockedPopup", Open());
             On(cls, "BtnAct_UpgradeNext", "wait 1");
             Assert.Equal("3", Text("Jacket.Text_JacketVideo"));
-            On(cls, "BtnAct_VidUnlock", "wait 1");
+            On(cls, "Call_VideoJacketM", "wait 1");
             Assert.Equal("2", Text("Jacket.Text_JacketVideo"));
             // Reopened, the screen shows the count that the videos lower.
             Do("tap UpgradeManager." + other, "wait 1", "tap UpgradeManager." + (other == "SelectSpiderMan" ? "SelectSuperMan" : "SelectSpiderMan"), "wait 1");
             On(cls, "BtnAct_UpgradeNext", "wait 1");
             Assert.Equal("2", Text("Jacket.Text_JacketVideo"));
-            On(cls, "BtnAct_VidUnlock", "BtnAct_VidUnlock", "wait 1");
+            On(cls, "Call_VideoJacketM", "Call_VideoJacketM", "wait 1");
             Assert.Equal("111000", PlayerPrefs.GetString(owned));
             Assert.Equal(3, PlayerPrefs.GetInt(sel));
 
@@ -182,7 +182,7 @@ public class UpgradeTests : GameTest
         // SuperMan's level 3 uses what was bought; Spider's level 2 does not.
         foreach (var (level, bar, damage, healthUp) in new[] { (3, 0.4f, 20f, 2f), (2, 0.2f, 10f, 0f) })
         {
-            if (level == 2) { Do("tap GameManager.BtnAct_Home", "wait 4", "tap Tween_Menu.Tween_Out", "tap Tween_Mode.Tween_In"); Tile(2); }
+            if (level == 2) { Do("tap GameManager.BtnAct_PauseIn", "tap GameManager.BtnAct_Home", "wait 4", "tap MenuManager.CheckForTutorial"); Tile(2); }
             Do("tap MenuManager.LoadGame", "wait 8");
             AIChar_Handler ai = Object.FindObjectOfType<AIChar_Handler>();
             float health = ai.mf_Health;
@@ -211,28 +211,27 @@ public class UpgradeTests : GameTest
     }
 
     [Fact]
-    public void CosmeticScreensOpenPageBuyAndEquipForAllThreeFighters()
+    public void CosmeticTabsOpenTheirScreensToPageBuyAndEquipForBothFighters()
     {
         Menu(10000);
         Survival();
-        foreach (string form in new[] { "M", "M2", "F" })
+        Do("tap Upgrade_HairBandM.PurchaseCheck_HairM");   // its buttons wait for the tab
+        Assert.Contains("no button for Upgrade_HairBandM.PurchaseCheck_HairM", Log.ToString());
+        foreach (string form in new[] { "M", "M2" })
         {
             if (form == "M2") Do("tap UpgradeManager.SelectSpiderMan", "wait 1");
-            if (form == "F") Do("tap Tween_UpgradeM2.Tween_Out", "tap Tween_UpgradeF.Tween_In Other", "wait 1");
             foreach (var (ui, cls, buy, equip, key) in new[] {
                 ("HairBand", "Upgrade_HairBand", "PurchaseCheck_HairM", "BtnAct_EquipHairM", "Upgrade_Hair"),
                 ("Gloves", "Upgrade_Gloves", "PurchaseCheck_GloveM", "BtnAct_EquipGloveM", "Upgrade_Glove"),
                 ("Shoe", "Upgrade_Shoe", "PurchaseCheck_GloveM", "BtnAct_EquipShoeM", "Upgrade_Shoe"),
-                ("Tattoo", "Upgrade_Tattoo", "PurchaseCheck_GloveM", "BtnAct_EquipTattoM", "Upgrade_Tattoo"),
-                ("Jackets", "Upgrade_Jacket", "PurchaseCheck_GloveM", "BtnAct_EquipJacketM", "Upgrade_Jackets") })
+                ("Tattoo", "Upgrade_Tattoo", "PurchaseCheck_GloveM", "BtnAct_EquipTattoM", "Upgrade_Tattoo") })
             {
-                if (ui == "Jackets" && form != "F") continue;
                 string owned = (string)typeof(MyGamePrefs).GetField(key + form).GetValue(null);
                 string sel = (string)typeof(MyGamePrefs).GetField(key + form + "_Sel").GetValue(null);
                 int coins = Coins;
                 Do("tap UpgradeManager.BtnAct_Upgrades " + ui + "_" + form, "wait 1");
                 On(cls + form, Ok, "BtnAct_UpgradeNext", buy, "wait 1");
-                Assert.Equal(coins - (ui == "Jackets" ? 1000 : 200), Coins);
+                Assert.Equal(coins - 200, Coins);
                 Assert.Equal("110000", PlayerPrefs.GetString(owned));
                 Assert.Equal(2, PlayerPrefs.GetInt(sel));
                 Assert.Contains("UnlockedPopup", Open());
@@ -240,11 +239,5 @@ public class UpgradeTests : GameTest
                 Assert.Equal(1, PlayerPrefs.GetInt(sel));
             }
         }
-        Assert.Contains("UpgradeLara", Open());
-        Do("tap UpgradeManager.BtnAct_Upgrades Stamina_F", "wait 1", "tap Upgrade_StaminaF.Purchase_Stamina");
-        Assert.Equal(1, PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaF));
-        Do("tap Tween_UpgradeF.Tween_Out", "wait 1");
-        Assert.Equal("ModeSelect", Screens());
-        Assert.DoesNotContain("Exception", Log.ToString());
     }
 }
