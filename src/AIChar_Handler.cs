@@ -468,6 +468,8 @@ public class AIChar_Handler : MonoBehaviour
 			if (m_AIState != e_AIState.AI_Dead)
 			{
 				StopAllCoroutines ();
+				CancelInvoke ("Select_RandomPunch");
+				CancelInvoke ("Set_Idle");
 				Debug.Log ("---- AI Dead");
 				m_AIState = e_AIState.AI_Dead;
 				if (GetComponent<Rigidbody> ())

@@ -505,7 +505,7 @@ public class GameManager : MonoBehaviour
             Tween_LC.myScript.Invoke("Tween_In", 0.2f);
         }
 
-        if (ExternalInterfaceHandler.Instance)
+        if (GameMode != GameModes.Story && ExternalInterfaceHandler.Instance)
             ExternalInterfaceHandler.Instance.OnAdsRelatedCalls(eADS_STATE.LevelFailed, PlayerPrefs.GetInt(MyGamePrefs.Selected_Level));
     }
 

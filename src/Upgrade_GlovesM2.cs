@@ -193,7 +193,15 @@ public class Upgrade_GlovesM2 : MonoBehaviour
 
     public void Call_VideoGloveM()
     {
+        ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
+    }
 
+    void VideoCallback(eBUTTON_CALL_STATE _state)
+    {
+        if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds)
+        {
+            VidoeSucceseCheck_GloveM();
+        }
     }
 
     public void VidoeSucceseCheck_GloveM()

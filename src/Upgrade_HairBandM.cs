@@ -187,7 +187,15 @@ public class Upgrade_HairBandM : MonoBehaviour
 
     public void Call_VideoHairM()
     {
+        ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
+    }
 
+    void VideoCallback(eBUTTON_CALL_STATE _state)
+    {
+        if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds)
+        {
+            VidoeSucceseCheck_HairM();
+        }
     }
 
     public void VidoeSucceseCheck_HairM()

@@ -148,6 +148,12 @@ public class Upgrade_HairBandM2 : MonoBehaviour {
 		Set_SelectedHairBand ();
 	}
 	public void Call_VideoHairM () {
+		ExternalInterfaceHandler.Instance.OnExternalCallFromGame (eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
+	}
+	void VideoCallback (eBUTTON_CALL_STATE _state) {
+		if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds) {
+			VidoeSucceseCheck_HairM ();
+		}
 	}
 	public void VidoeSucceseCheck_HairM () {
 		string s = PlayerPrefs.GetString (VideoCount_HairM2Pref);

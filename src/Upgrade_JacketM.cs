@@ -216,6 +216,7 @@ public class Upgrade_JacketM : MonoBehaviour
 
     public void Call_VideoJacketM()
     {
+        ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, UnlockCharCallback);
     }
 
     public void VidoeSucceseCheck_JacketM()

@@ -219,6 +219,7 @@ public class Upgrade_JacketM2 : MonoBehaviour
 
     public void Call_VideoJacketM()
     {
+        ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, UnlockCharCallback);
     }
 
     public void VidoeSucceseCheck_JacketM()

@@ -184,6 +184,15 @@ public class Upgrade_ShoeM : MonoBehaviour
 	
 	public void Call_VideoShoeM()
 	{
+		ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
+	}
+
+	void VideoCallback(eBUTTON_CALL_STATE _state)
+	{
+		if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds)
+		{
+			VidoeSucceseCheck_ShoeM();
+		}
 	}
 	public void VidoeSucceseCheck_ShoeM()
 	{	

@@ -161,6 +161,14 @@ public class Upgrade_ShoeM2 : MonoBehaviour
 	
 	public void Call_VideoShoeM ()
 	{
+		ExternalInterfaceHandler.Instance.OnExternalCallFromGame (eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
+	}
+
+	void VideoCallback (eBUTTON_CALL_STATE _state)
+	{
+		if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds) {
+			VidoeSucceseCheck_ShoeM ();
+		}
 	}
 
 	public void VidoeSucceseCheck_ShoeM ()

@@ -129,6 +129,15 @@ public class Upgrade_TattooM : MonoBehaviour {
 	
 	public void Call_VideoTattoM()
 	{
+		ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
+	}
+
+	void VideoCallback(eBUTTON_CALL_STATE _state)
+	{
+		if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds)
+		{
+			VidoeSucceseCheck_TattoM();
+		}
 	}
 	
 	public void VidoeSucceseCheck_TattoM()

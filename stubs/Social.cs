@@ -1,9 +1,10 @@
 /*
  * Stands in for the phone's services: Google Play Games sign-in, achievements and leaderboards
  * (PlayGameServicesHandler) and the native plugins for toasts, dialogs and sharing
- * (CaltaVoLibHandler, BigCodeLibHandler). A local player signs in; achievements and scores are kept
- * in memory; everything is printed. A dialog waits for the answer typed at the start, which goes
- * back to AdsManager as the native callback would.
+ * (CaltaVoLibHandler, BigCodeLibHandler). A local player signs in, and the sign-in button signs
+ * a signed-in player out; achievements and scores are kept in memory; everything is printed. A
+ * dialog waits for the answer typed at the start, which goes back to AdsManager as the native
+ * callback would.
  */
 using System;
 using System.Collections.Generic;
@@ -31,7 +32,14 @@ public class PlayGameServicesHandler : MonoBehaviour
         else if (signInEvent == SignInEvent.LeaderBoard) ShowLeaderBoard(null);
     }
 
-    public void PlayGamesButtonClick() { AuthenticateOrLogin(SignInEvent.None); }
+    /// <summary>The sign-in button: signs in, or signs out a signed-in player.</summary>
+    public void PlayGamesButtonClick()
+    {
+        if (!IsSignedIn) { AuthenticateOrLogin(SignInEvent.None); return; }
+        IsSignedIn = false;
+        Debug.Log("[PlayGames] signed out");
+        SdkCallback.Raise(PlayGamesSignInEvent, false);
+    }
 
     public void UnlockAchievement(int id)
     {
