@@ -71,16 +71,13 @@ public class Upgrade_HealthCharSPider : MonoBehaviour {
 	}
 
 	//START HEALTH UPGRADE VIDEO RELATED STUFF
-	public void Call_VideoStaminaM()
-	{
-		ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
+	public void Call_VideoStaminaM () {
+		ExternalInterfaceHandler.Instance.OnExternalCallFromGame (eBUTTON_CALL_STATE.CharacterUnlockVideoAds, VideoCallback);
 	}
 
-	void VideoCallback(eBUTTON_CALL_STATE _state)
-	{
-		if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds)
-		{
-			VidoeSucceseCheck_HealthSpider();
+	void VideoCallback (eBUTTON_CALL_STATE _state) {
+		if (_state == eBUTTON_CALL_STATE.CharacterUnlockVideoAds) {
+			VidoeSucceseCheck_HealthSpider ();
 		}
 	}
 

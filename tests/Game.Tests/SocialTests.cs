@@ -123,6 +123,10 @@ public class SocialTests : LevelPlayTest
         Do("tap MenuManager.OnBtnClick Btn_SignIn", "wait 3");
         Assert.Contains("Text_GPSign=\"Sign Out\"", Show());
         Assert.Same(mm.GPSignSprites[0], mm.SignInImage.sprite);
+        Do("tap MenuManager.OnBtnClick Btn_SignIn", "wait 2");
+        Assert.Contains("Text_GPSign=\"Sign In\"", Show());
+        Assert.Same(mm.GPSignSprites[1], mm.SignInImage.sprite);
+        Do("tap MenuManager.OnBtnClick Btn_SignIn", "wait 2");
         Do("tap MenuManager.OnBtnClick Btn_Ach", "tap MenuManager.OnBtnClick Btn_LB");
         Assert.Contains("[PlayGames] achievements unlocked: none", Log.ToString());
         Assert.Contains("[PlayGames] leaderboard: no score", Log.ToString());

@@ -142,10 +142,14 @@ public class StoryTests : GameTest
         Assert.DoesNotContain("BossBar", Show());
         for (int i = 0; i < 40 && !AI.GetComponent<AIChar_Handler>().mb_BossChar; i++) Punch();
         Assert.Contains("open: HUD, BossBar\ntexts: Text_PlayerName=\"Mr.Mask\", Text_Kills=\"5/5\"", Show());
+        for (int i = 0; i < 20 && AIHealth > 35; i++) Punch();
+        AI.GetComponent<AIChar_Handler>().Invoke("Select_RandomPunch", 1f);   // as its crouch leaves a punch due
         for (int i = 0; i < 20 && GameManager.myScript.m_GameState == GameManager.e_GameState.GamePlay; i++) Punch();
+        float life = Health;
         Do("wait 3");
         Assert.Contains("open: LevelComplete, Star1, Star2, Star3\ntexts: Text_Rewards=\"1200\", Text_KilledEnemies=\"6\"", Show());
         Assert.Equal(coins + 1200, Coins);
+        Assert.Equal(life, Health);   // a dead AI strikes no more
         Assert.Equal('3', PlayerPrefs.GetString(MyGamePrefs.LevelStars)[9]);
         Assert.Equal(11, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
 
@@ -205,6 +209,7 @@ public class StoryTests : GameTest
             Assert.Contains(button == "Home" ? "open: MainMenu" : "open: UpgradeSpider", Show());
             if (button != "Home") Do("tap MenuManager.LoadGame", "wait 3");
         }
+        Assert.Equal(3, Log.ToString().Split("Ads State::LevelFailed").Length - 1);   // one level-fail ad a fail
         Assert.Equal(coins + 50, Coins);
     }
 

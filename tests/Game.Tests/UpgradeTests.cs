@@ -111,6 +111,9 @@ public class UpgradeTests : GameTest
             PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, 1500);
             Do("tap UpgradeManager." + other, "wait 1");
         }
+        On("Upgrade_HairBandM", "UpgradeManager.BtnAct_Upgrades HairBand_M", "wait 1", "BtnAct_UpgradeNext", "BtnAct_UpgradeNext",
+            "Call_VideoHairM", "Call_VideoHairM", "Call_VideoHairM", "wait 1");
+        Assert.Equal("101000", PlayerPrefs.GetString(MyGamePrefs.Upgrade_HairM));
     }
 
     [Fact]
