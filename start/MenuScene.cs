@@ -30,8 +30,8 @@ static class MenuScene
     /// <summary>A menu fighter model and the parts the upgrade screens recolour or switch.</summary>
     class Model
     {
-        public GameObject Root, Body, Hair, Tattoo, Tattoo2, JacketBase, GloveBase, ShoeBase, ShoeBase2;
-        public GameObject[] Hairs, Jackets, Gloves, Shoes;
+        public GameObject Root, Body, Hair, Tattoo, JacketBase, GloveBase, ShoeBase;
+        public GameObject[] Hairs, Gloves, Shoes;
     }
 
     public static void Build()
@@ -410,13 +410,10 @@ static class MenuScene
         m.Body = Skin("Body", m.Root);
         m.Hair = Skin("Hair", m.Root);
         m.Tattoo = Skin("Tattoo", m.Root);
-        m.Tattoo2 = Skin("Tattoo2", m.Root);
         m.JacketBase = B.Obj("JacketBase", m.Root);
         m.GloveBase = B.Obj("GloveBase", m.Root);
         m.ShoeBase = B.Obj("ShoeBase", m.Root);
-        m.ShoeBase2 = B.Obj("ShoeBase2", m.Root);
         m.Hairs = B.Objs("Hair", m.Root, 6);
-        m.Jackets = B.Objs("Jacket", m.Root, 6);
         m.Gloves = B.Objs("Gloves", m.Root, 6);
         m.Shoes = B.Objs("Shoes", m.Root, 6);
         return m;

@@ -11,28 +11,20 @@ using UnityEngine.Purchasing;
 
 namespace UnityEngine.Purchasing
 {
-    public class Product
-    {
-        public ProductMetadata metadata { get; private set; }
-        public Product(ProductMetadata metadata) { this.metadata = metadata; }
-    }
+    public class Product { public ProductMetadata metadata; }
 
     public class ProductMetadata
     {
-        public decimal localizedPrice { get; private set; }
-        public string isoCurrencyCode { get; private set; }
-        public ProductMetadata(decimal localizedPrice, string isoCurrencyCode)
-        {
-            this.localizedPrice = localizedPrice;
-            this.isoCurrencyCode = isoCurrencyCode;
-        }
+        public decimal localizedPrice;
+        public string isoCurrencyCode;
     }
 }
 
 public class Purchaser : MonoBehaviour
 {
     public static Purchaser Instance;
-    readonly Dictionary<string, Product> products = new Dictionary<string, Product>();
+    /// <summary>The store's products, by id, once the store has started.</summary>
+    public readonly Dictionary<string, Product> productsDict = new Dictionary<string, Product>();
     /// <summary>In product order: the five unlocks, coin packs 1-6, the discount pack.</summary>
     static readonly decimal[] Prices = { 2.99m, 1.99m, 1.99m, 2.99m, 4.99m, 0.99m, 1.99m, 4.99m, 9.99m, 19.99m, 49.99m, 0.99m };
     bool initialized;
@@ -48,35 +40,13 @@ public class Purchaser : MonoBehaviour
         initialized = true;
         for (int i = 0; i < ads.productIds.Length; i++)
         {
-            decimal price = i < Prices.Length ? Prices[i] : 0.99m;
-            products[ads.productIds[i].id] = new Product(new ProductMetadata(price, "USD"));
-            PlayerPrefs.SetString(ads.productIds[i].id, "$" + price.ToString("0.00", CultureInfo.InvariantCulture));
-        }
-    }
-
-    /// <summary>The store's products: every id in AdsManager.productIds once it has loaded them.</summary>
-    public Dictionary<string, Product> productsDict
-    {
-        get
-        {
-            AdsManager ads = AdsManager.Instance;
-            if (ads != null && ads.productIds != null)
-                foreach (var entry in ads.productIds)
-                    if (entry != null && entry.id != null && !products.ContainsKey(entry.id))
-                        products[entry.id] = new Product(new ProductMetadata(0m, ""));
-            return products;
+            productsDict[ads.productIds[i].id] = new Product { metadata = new ProductMetadata { localizedPrice = Prices[i], isoCurrencyCode = "USD" } };
+            PlayerPrefs.SetString(ads.productIds[i].id, "$" + Prices[i].ToString("0.00", CultureInfo.InvariantCulture));
         }
     }
 
     public void BuyProductID(int productIndex)
     {
-        AdsManager ads = AdsManager.Instance;
-        if (ads == null || ads.productIds == null || productIndex < 0 || productIndex >= ads.productIds.Length)
-        {
-            Debug.Log("[Billing] no product at index " + productIndex + ", nothing bought");
-            return;
-        }
-        string id = ads.productIds[productIndex].id;
-        Debug.Log("[Billing] buy " + id + ": the store answered NOT PAID, nothing granted");
+        Debug.Log("[Billing] buy " + AdsManager.Instance.productIds[productIndex].id + ": the store answered NOT PAID, nothing granted");
     }
 }

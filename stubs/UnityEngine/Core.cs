@@ -69,7 +69,6 @@ namespace UnityEngine
             return go.GetComponent(original.GetType()) as T;
         }
 
-        protected internal virtual void OnDestroyed() { }
     }
 
     public class Component : Object
@@ -134,7 +133,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -244,7 +242,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parentField; } set { SetParent(value); } }
         public Transform root { get { return parentField == null ? this : parentField.root; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
         public Vector3 position

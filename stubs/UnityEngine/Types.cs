@@ -48,7 +48,6 @@ namespace UnityEngine
         }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator *(float d, Vector3 a) { return a * d; }
         public static bool operator ==(Vector3 lhs, Vector3 rhs) { return (lhs - rhs).magnitude < 1e-5f; }
@@ -79,8 +78,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
-        public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-        public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
+        public static float Clamp01(float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
     }
 
     public static class Random
@@ -97,17 +95,16 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time, deltaTime, unscaledTime, unscaledDeltaTime;
+        public static float time, deltaTime, unscaledTime;
         public static float timeScale = 1f;
         public static float realtimeSinceStartup { get { return unscaledTime; } }
         internal static void Advance(float step)
         {
-            unscaledDeltaTime = step;
             unscaledTime += step;
             deltaTime = step * timeScale;
             time += deltaTime;
         }
-        internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; timeScale = 1f; }
+        internal static void Reset() { time = deltaTime = unscaledTime = 0; timeScale = 1f; }
     }
 
     public static class Debug
@@ -131,7 +128,6 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width { get { return 1280; } }
-        public static int height { get { return 720; } }
     }
 
     public enum KeyCode { A, D, Q, S }
@@ -151,7 +147,6 @@ namespace UnityEngine
         static Vector3 lastPosition;
 
         public static void Feed(TouchPhase phase, float x, float y) { queued.Enqueue(new Touch { phase = phase, position = new Vector2(x, y) }); }
-        public static void FeedNone() { queued.Enqueue(null); }
         public static bool Busy { get { return queued.Count > 0 || (current.HasValue && current.Value.phase != TouchPhase.Ended); } }
 
         internal static void NextFrame()
@@ -229,7 +224,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue) { return HasKey(key) && Values[key] is string s ? s : defaultValue; }
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
     }
 
     public struct LayerMask { public static int GetMask(params string[] layerNames) { return 0; } }

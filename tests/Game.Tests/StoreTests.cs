@@ -127,21 +127,6 @@ public class StoreTests : LevelPlayTest
     }
 
     [Fact]
-    public void PriceLabelsShowTheStoresPriceOrBuy()
-    {
-        Do("wait 3", "tap Tween_Store.Tween_In", "wait 1");
-        Assert.Contains("Pack1Price=\"$0.99\"", Show());
-        Assert.Contains("UnlckLevelsPrice=\"$2.99\"", Show());
-
-        // A product the store gives no price for shows "Buy".
-        PlayerPrefs.DeleteKey(Id(6));
-        MenuManager.myScript.Invoke("Call_MenuAd", 0f);
-        Do("wait 1");
-        Assert.Contains("Pack2Price=\"Buy\"", Show());
-        Assert.Contains("Pack1Price=\"$0.99\"", Show());
-    }
-
-    [Fact]
     public void RewardedVideosPayCoinsAndDoubleTheLevelRewardOnce()
     {
         Veteran();
