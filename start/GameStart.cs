@@ -125,7 +125,7 @@ public static class GameStart
         return Engine.AllObjects().Where(Visible).Select(g => g.GetComponent<UnityEngine.UI.Button>()).Where(b => b != null && b.onClick.calls.Count > 0);
     }
 
-    /// <summary>A button as `tap` names it: its first call's Class.Method, and its argument or its object's name.</summary>
+    /// <summary>A button as `tap` names it: its first call's Class.Method, and its argument if it has one.</summary>
     static string Name(UnityEngine.UI.Button b)
     {
         object a = b.onClick.arguments[0];
