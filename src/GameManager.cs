@@ -285,6 +285,7 @@ public class GameManager : MonoBehaviour
         Level_Manager.myScript.UpdateKillCount();
         Check_SuperPowers();
         CheckPlayerStaminaBar();
+        PlayArea_Controller.myScript.SetPlayerHUD();
 
         Tween_PlayersIntro.myScript.Tween_OutJack();
         Tween_PlayersIntro.myScript.Tween_OutLara();
@@ -364,6 +365,15 @@ public class GameManager : MonoBehaviour
 
     public void GameMode_TimerAttack()
     {
+        Player_Female.gameObject.SetActive(false);
+        Player_Male.gameObject.SetActive(false);
+        Player_Male2.gameObject.SetActive(true);
+        PlayArea_Controller.myScript.MyPlayer = Player_Male2;
+        PlayArea_Controller.myScript.MyAnimator = Player_Male2.GetComponent<Animator>();
+        PStamina = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM);
+        PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSuperMan);
+        PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSuperMan);
+
         Tween_PlayArea.myScript.Tween_In();
         PlayArea_Controller.myScript.Panel_Timer.gameObject.SetActive(true);
         CameraSlideFollow.myScript.TargetObj = PlayArea_Controller.myScript.MyPlayer;
@@ -723,7 +733,7 @@ public class GameManager : MonoBehaviour
         _iSpiderHealthval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthvalSpider);
         _iSuperManHealthval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthvalSuperMan);
 
-        if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
+        if (PlayArea_Controller.myScript.MyPlayer == Player_Male2)
         {
             if (_iSuperManHealthval != 0 && PlayerController.myScript.PlayerHealth <= 50f && !mb_UsedHealth)
             {
@@ -736,7 +746,7 @@ public class GameManager : MonoBehaviour
             }
         }
 
-        else if (MyGamePrefs.Male2Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
+        else if (PlayArea_Controller.myScript.MyPlayer == Player_Male)
         {
             if (_iSpiderHealthval != 0 && PlayerController.myScript.PlayerHealth <= 50f && !mb_UsedHealth)
             {
@@ -755,7 +765,7 @@ public class GameManager : MonoBehaviour
         _iSpiderShieldval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_ShieldvalSpider);
         _iSuperManShieldval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_ShieldvalSuperMan);
 
-        if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
+        if (PlayArea_Controller.myScript.MyPlayer == Player_Male2)
         {
             if (_iSuperManShieldval != 0 && !PlayerController.myScript.mb_ShieldMode)
             {
@@ -768,7 +778,7 @@ public class GameManager : MonoBehaviour
             }
         }
 
-        else if (MyGamePrefs.Male2Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
+        else if (PlayArea_Controller.myScript.MyPlayer == Player_Male)
         {
             if (_iSpiderShieldval != 0 && !PlayerController.myScript.mb_ShieldMode)
             {

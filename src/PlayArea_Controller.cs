@@ -19,11 +19,11 @@ public class PlayArea_Controller : MonoBehaviour {
 		myScript = this;
 	}
 
-	void Start() {
-		if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level))) {
+	public void SetPlayerHUD() {
+		if (MyPlayer == GameManager.myScript.Player_Male2) {
 			PlayerIcon.sprite = SPlayerIcons[0];
 			Text_PlayerName.text = "i-Man";
-		} else if (MyGamePrefs.Male2Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level))) {
+		} else if (MyPlayer == GameManager.myScript.Player_Male) {
 			PlayerIcon.sprite = SPlayerIcons[2];
 			Text_PlayerName.text = "Mr.Mask";
 		}

@@ -1,7 +1,8 @@
 /*
  * Timer-attack countdown on the play area's timer panel. It runs while TimerCanRun is set and the
  * game is in play; at zero the run ends the way a death does (resume popup first, results after).
- * A resume adds 30 s (GameManager.ResumeGame_Life) and the countdown restarts it (Counting).
+ * A resume adds 30 s (GameManager.ResumeGame_Life), shown at once, and the countdown restarts it
+ * (Counting).
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,7 +20,7 @@ public class TimerScript : MonoBehaviour
         myScript = this;
     }
 
-    void Start()
+    void LateUpdate()
     {
         ShowTime();
     }
@@ -36,7 +37,6 @@ public class TimerScript : MonoBehaviour
             TimeInSec = 0f;
             TimerCanRun = false;
         }
-        ShowTime();
         if (TimeInSec <= 0f)
         {
             Debug.Log("---- Time up");

@@ -45,13 +45,13 @@ public class Tween_LC : MonoBehaviour
         CameraSlideFollow.myScript.MyCamera.GetComponent<Camera>().farClipPlane = 15f;
         iTween.MoveTo(Obj3d.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "delay", 0, "easeType", iTween.EaseType.linear, "islocal", true));
 
-        if (MyGamePrefs.LaraLevels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
+        if (PlayArea_Controller.myScript.MyPlayer == GameManager.myScript.Player_Female)
         {
             Players[0].gameObject.SetActive(false);
             Players[1].gameObject.SetActive(true);
             Players[2].gameObject.SetActive(false);
         }
-        else if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))
+        else if (PlayArea_Controller.myScript.MyPlayer == GameManager.myScript.Player_Male2)
         {
             Players[0].gameObject.SetActive(true);
             Players[1].gameObject.SetActive(false);

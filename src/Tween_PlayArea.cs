@@ -26,7 +26,7 @@ public class Tween_PlayArea : MonoBehaviour
         {
             iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.2f, "delay", (i + 0.1) / 10, "easeType", iTween.EaseType.linear, "islocal", true));
         }
-        if (MyGamePrefs.Male2Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))//Spider
+        if (PlayArea_Controller.myScript.MyPlayer == GameManager.myScript.Player_Male)//Spider
         {
             if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthvalSpider) != 0)
             {
@@ -46,7 +46,7 @@ public class Tween_PlayArea : MonoBehaviour
                 Btn_Shield.SetActive(false);
             }
         }
-        else if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Selected_Level)))//SuperMan
+        else if (PlayArea_Controller.myScript.MyPlayer == GameManager.myScript.Player_Male2)//SuperMan
         {
             if (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthvalSuperMan) != 0)
             {
