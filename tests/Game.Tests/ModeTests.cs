@@ -74,8 +74,8 @@ public class ModeTests : GameTest
     [Fact]
     public void TimerAttackCountsDownOnlyWhileFightingAndEndsAtZero()
     {
-        PlayerPrefs.SetInt(MyGamePrefs.Upgrade_PunchvalSpider, 5);
-        PlayerPrefs.SetInt(MyGamePrefs.Upgrade_StaminaM2, 5);
+        PlayerPrefs.SetInt(MyGamePrefs.Upgrade_PunchvalSuperMan, 5);
+        PlayerPrefs.SetInt(MyGamePrefs.Upgrade_StaminaM, 5);
         Play(2);
         int coins = Coins;
         Do("tap MenuManager.LoadGame", "wait 6");
@@ -91,7 +91,7 @@ public class ModeTests : GameTest
 
         Do("tap GameManager.OnBtnClick Btn_WatchVideoResume", "wait 4");
         Assert.Contains("Countdown", Show());
-        Assert.Contains("Text_Timer=\"0:00\"", Show());
+        Assert.Contains("Text_Timer=\"0:30\"", Show());
         Do("wait 3.5");
         Assert.DoesNotContain("Countdown", Show());
         Assert.Contains("Text_Timer=\"0:29\"", Show());
@@ -103,6 +103,37 @@ public class ModeTests : GameTest
         Assert.Contains("LevelComplete", Show());
         Assert.Contains("Text_Rewards=\"" + kills * 100 + "\"", Show());
         Assert.Equal(coins + kills * 100, Coins);
+    }
+
+    [Fact]
+    public void TimerAttackIsFoughtBySuperManWithHisUpgrades()
+    {
+        PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, 300);
+        Play(2);
+        Do("tap Upgrade_PunchvalSuperMan.Purchase_PunchVal", "wait 1", "tap Tween_UnlckUpgrade.Tween_Out",
+           "tap MenuManager.LoadGame", "wait 8", "touch 900 360", "wait 0.3");
+        Assert.Contains("Text_PlayerName=\"i-Man\"", Show());
+        Assert.Contains("MainText(Clone)=\"+15\"", Show());
+    }
+
+    [Fact]
+    public void SurvivalIsFoughtShownAndEquippedByThePickedFighter()
+    {
+        Play(1);
+        Do("tap UpgradeManager.SelectSuperMan", "wait 1", "tap MenuManager.LoadGame", "wait 6");
+        Assert.Contains("Text_PlayerName=\"i-Man\"", Show());
+        for (int i = 0; i < 200 && PlayerController.myScript.PlayerHealth > 50; i++) Do("wait 0.5");
+        Do("tap GameManager.FillHealth");
+        Assert.Equal((2, 3), (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthvalSuperMan), PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthvalSpider)));
+        WaitFor("ResumePopup");
+        Do("tap GameManager.RajectedVideoLife", "wait 3");
+        Assert.True(Tween_LC.myScript.Players[0].activeSelf);   // SuperMan's end-screen model
+
+        PlayerPrefs.SetInt(MyGamePrefs.Selected_Level, 3);   // a SuperMan level
+        Play(1);
+        Do("tap UpgradeManager.SelectSpiderMan", "wait 1", "tap MenuManager.LoadGame", "wait 6", "tap GameManager.ApplyShield");
+        Assert.Contains("Text_PlayerName=\"Mr.Mask\"", Show());
+        Assert.Equal((2, 3), (PlayerPrefs.GetInt(MyGamePrefs.Upgrade_ShieldvalSpider), PlayerPrefs.GetInt(MyGamePrefs.Upgrade_ShieldvalSuperMan)));
     }
 
     [Fact]
