@@ -93,5 +93,4 @@ static class B
     public static Sprite[] Sprites(string name, int count) { return Many(count, i => Sprite(name + i)); }
     public static Material[] Materials(string name, int count) { return Many(count, i => Material(name + i)); }
     public static GameObject[] Objs(string name, GameObject parent, int count, bool active = true) { return Many(count, i => Obj(name + i, parent, active)); }
-    public static GameObject[] Buttons(string name, GameObject parent, int count) { return Many(count, i => Button(name + i, parent)); }
 }

@@ -135,9 +135,6 @@ static class ThemeScene
         Tween_LaraPopUp lara = B.Comp<Tween_LaraPopUp>("Tween_LaraPopUp", canvas);
         lara.BlackAlpha = B.Fade("LaraFade", lara.gameObject);
         lara.Btns = new[] { B.Panel("LaraPopup", lara.BlackAlpha) };
-        Tween_RandyPopUp randy = B.Comp<Tween_RandyPopUp>("Tween_RandyPopUp", canvas);
-        randy.BlackAlpha = B.Fade("RandyFade", randy.gameObject);
-        randy.Btns = new[] { B.Panel("RandyPopup", randy.BlackAlpha) };
         Tween_Tutorial tutDone = B.Comp<Tween_Tutorial>("Tween_Tutorial", canvas);
         tutDone.BlackAlpha = B.Fade("TutorialFade", tutDone.gameObject);
         tutDone.Btns = new[] { B.Panel("TutorialDone", tutDone.BlackAlpha) };
