@@ -249,7 +249,7 @@ static class MenuScene
 
         // Managers.
         MenuManager mm = B.Comp<MenuManager>("MenuManager", managers);
-        // The buttons whose click is wired to several calls.
+        // The buttons wired to the managers (Play, the modes and the Backs to several calls).
         B.OnClick(B.OnClick(B.OnClick(menu.Btn_Play, mm, "CheckForTutorial"), menu, "Tween_Out"), mode, "Tween_In");
         B.OnClick(B.OnClick(B.OnClick(modeBtns[0], mm, "Check_GameMode", 0), mode, "Tween_Out"), select, "Tween_In");
         B.OnClick(B.OnClick(B.OnClick(modeBtns[1], mm, "Check_GameMode", 1), mode, "Tween_Out"), ls, "BtnAct_SurvivalMode");

@@ -135,6 +135,7 @@ static class ThemeScene
         Tween_LaraPopUp lara = B.Comp<Tween_LaraPopUp>("Tween_LaraPopUp", canvas);
         lara.BlackAlpha = B.Fade("LaraFade", lara.gameObject);
         lara.Btns = new[] { B.Panel("LaraPopup", lara.BlackAlpha) };
+        B.OnClick(B.Button("Btn_OK", lara.Btns[0]), lara, "Tween_Out");
         Tween_Tutorial tutDone = B.Comp<Tween_Tutorial>("Tween_Tutorial", canvas);
         tutDone.BlackAlpha = B.Fade("TutorialFade", tutDone.gameObject);
         tutDone.Btns = new[] { B.Panel("TutorialDone", tutDone.BlackAlpha) };
