@@ -36,9 +36,6 @@ public class TimerScript : MonoBehaviour
         {
             TimeInSec = 0f;
             TimerCanRun = false;
-        }
-        if (TimeInSec <= 0f)
-        {
             Debug.Log("---- Time up");
             GameManager.myScript.m_GameState = GameManager.e_GameState.Life;
             GameManager.myScript.Call_LF(0);

@@ -149,6 +149,7 @@ public static class GameStart
         var fighters = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<AIChar_Handler>()).Where(a => a != null)
             .Select(a => a.name + " x=" + a.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture) + " health=" + a.mf_Health + " " + a.m_AIState);
         var buttons = Buttons().ToList();
+        var names = buttons.Select(Name).ToList();
         string player = PlayerController.myScript != null ? "\nplayer: health=" + PlayerController.myScript.PlayerHealth + " " + PlayerController.myScript.PlayerState : "";
         return "scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name
             + "\ncoins: " + PlayerPrefs.GetInt(MyGamePrefs.TotalCoins)
@@ -156,6 +157,6 @@ public static class GameStart
             + "\ntexts: " + string.Join(", ", texts)
             + player
             + (fighters.Any() ? "\nfighters: " + string.Join(", ", fighters) : "")
-            + "\nbuttons: " + string.Join(", ", buttons.Select(b => buttons.Count(o => Name(o) == Name(b)) > 1 ? Name(b) + " " + b.name : Name(b)));
+            + "\nbuttons: " + string.Join(", ", names.Select((n, i) => names.Count(o => o == n) > 1 ? n + " " + buttons[i].name : n));
     }
 }
