@@ -157,6 +157,6 @@ public static class GameStart
             + "\ntexts: " + string.Join(", ", texts)
             + player
             + (fighters.Any() ? "\nfighters: " + string.Join(", ", fighters) : "")
-            + "\nbuttons: " + string.Join(", ", names.Select((n, i) => names.Count(o => o == n) > 1 ? n + " " + buttons[i].name : n));
+            + "\nbuttons: " + string.Join(", ", names.Select((n, i) => names.Count(o => o == n) > 1 ? n + " " + buttons[i].name : n).Distinct());
     }
 }

@@ -90,7 +90,6 @@ static class MenuScene
         ls.LevelLock = B.Sprite("LevelLock");
         ls.Btn_NextLS = B.OnClick(B.Button("Btn_NextLS", levels), ls, "BtnAct_Next");
         ls.Btn_PrevLS = B.OnClick(B.Button("Btn_PrevLS", levels), ls, "BtnAct_Prev");
-        GameObject skipLevel = B.Button("Btn_SkipLevel", levels);
         GameObject levelsBack = B.Button("Btn_Back", levels);
         GameObject levelsUnlock = B.Button("Btn_UnlockAllLevels", levels);
 
@@ -261,7 +260,7 @@ static class MenuScene
         foreach (GameObject b in menuOnClick) B.OnClick(b, mm, "OnBtnClick", b.name);
         B.OnClick(promo, mm, "OnBtnClick", promo.name);
         B.OnClick(discountBtns[1], mm, "OnBtnClick", discountBtns[1].name);
-        B.OnClick(skipLevel, mm, "VideoSucces_UnlockLevel");
+        foreach (GameObject t in ls.LevelsObjs) B.OnClick(t.GetComponent<LevelDetails>().Btn_Skip, mm, "VideoSucces_UnlockLevel");
         B.OnClick(smFight, mm, "LoadGame");
         B.OnClick(spFight, mm, "LoadGame");
         B.OnClick(gotoStore, store, "Tween_In");
@@ -448,6 +447,7 @@ static class MenuScene
         d.Stars = B.Many(3, i => B.Image("Star" + (i + 1), t).gameObject);
         d.LevelIcon = B.Image("Icon", t).gameObject;
         d.LockIcon = B.Image("Lock", t).gameObject;
+        d.Btn_Skip = B.Button("Btn_SkipLevel", t);
         return t;
     }
 

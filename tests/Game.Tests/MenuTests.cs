@@ -139,9 +139,9 @@ public class MenuTests : GameTest
         Assert.Equal("open: LevelSelect", Open());
 
         Do("tap MenuManager.VideoSucces_UnlockLevel", "wait 1", "tap MenuManager.VideoSucces_UnlockLevel");
-        Assert.Equal(16, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
-        Assert.Contains("no button for MenuManager.VideoSucces_UnlockLevel", Log.ToString());
-        Assert.False(Tile(16).LockIcon.activeSelf);
+        Assert.Equal(17, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
+        Assert.False(Tile(17).LockIcon.activeSelf || Tile(17).Btn_Skip.activeSelf);
+        Assert.True(Tile(18).Btn_Skip.activeSelf);
         Assert.Equal(-2985f, ls.LevelSet.transform.localPosition.x, 1);
         Do("tap LevelDetails.BtnAct_Level Level 16", "wait 1");
         Assert.Equal("open: UpgradeSuperMan", Open());
@@ -164,6 +164,7 @@ public class MenuTests : GameTest
         }
         Do("tap MenuManager.VideoSucces_UnlockLevel", "wait 0.5");
         Assert.Equal(30, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
+        Assert.Contains("no button for MenuManager.VideoSucces_UnlockLevel", Log.ToString());
     }
 
     [Fact]
