@@ -338,22 +338,14 @@ public class GameManager : MonoBehaviour
             Player_Female.gameObject.SetActive(false);
             Player_Male.gameObject.SetActive(true);
             Player_Male2.gameObject.SetActive(false);
-            PlayArea_Controller.myScript.MyPlayer = Player_Male;
-            PlayArea_Controller.myScript.MyAnimator = Player_Male.GetComponent<Animator>();
-            PStamina = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM2);
-            PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSpider);
-            PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSpider);
+            SetFighter(Player_Male, MyGamePrefs.Upgrade_StaminaM2, MyGamePrefs.Upgrade_PunchvalSpider, MyGamePrefs.Upgrade_HealthUpSpider);
         }
         else if (PlayerPrefs.GetInt(MyGamePrefs.SelectedPlayer) == 2)
         {
             Player_Female.gameObject.SetActive(false);
             Player_Male.gameObject.SetActive(false);
             Player_Male2.gameObject.SetActive(true);
-            PlayArea_Controller.myScript.MyPlayer = Player_Male2;
-            PlayArea_Controller.myScript.MyAnimator = Player_Male2.GetComponent<Animator>();
-            PStamina = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM);
-            PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSuperMan);
-            PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSuperMan);
+            SetFighter(Player_Male2, MyGamePrefs.Upgrade_StaminaM, MyGamePrefs.Upgrade_PunchvalSuperMan, MyGamePrefs.Upgrade_HealthUpSuperMan);
         }
 
         Tween_PlayArea.myScript.Tween_In();
@@ -368,11 +360,7 @@ public class GameManager : MonoBehaviour
         Player_Female.gameObject.SetActive(false);
         Player_Male.gameObject.SetActive(false);
         Player_Male2.gameObject.SetActive(true);
-        PlayArea_Controller.myScript.MyPlayer = Player_Male2;
-        PlayArea_Controller.myScript.MyAnimator = Player_Male2.GetComponent<Animator>();
-        PStamina = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_StaminaM);
-        PPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSuperMan);
-        PHealthUpval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthUpSuperMan);
+        SetFighter(Player_Male2, MyGamePrefs.Upgrade_StaminaM, MyGamePrefs.Upgrade_PunchvalSuperMan, MyGamePrefs.Upgrade_HealthUpSuperMan);
 
         Tween_PlayArea.myScript.Tween_In();
         PlayArea_Controller.myScript.Panel_Timer.gameObject.SetActive(true);
@@ -380,6 +368,16 @@ public class GameManager : MonoBehaviour
         AIChar_Generator.myScript.Set_AIPos();
         if (SurvivalMode_Handler.myScript)
             SurvivalMode_Handler.myScript.Instantiate_AI();
+    }
+
+    /// <summary>Makes the given fighter the one who fights, with his own stamina, punch and health-up.</summary>
+    void SetFighter(GameObject player, string stamina, string punch, string healthUp)
+    {
+        PlayArea_Controller.myScript.MyPlayer = player;
+        PlayArea_Controller.myScript.MyAnimator = player.GetComponent<Animator>();
+        PStamina = PlayerPrefs.GetInt(stamina);
+        PPunchval = PlayerPrefs.GetInt(punch);
+        PHealthUpval = PlayerPrefs.GetInt(healthUp);
     }
 
     #region BUTTON_ACTS
