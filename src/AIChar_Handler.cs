@@ -239,12 +239,12 @@ public class AIChar_Handler : MonoBehaviour
 		if (select == 0)
 		{
 			AIChar_Generator.myScript.mg_CurrentAIChar.GetComponent<AIChar_Handler> ().m_AIState = e_AIState.AI_Kick_HighL1;
-			SetTrigger_AIAnim ();
+			AIChar_Generator.myScript.mg_CurrentAIChar.GetComponent<AIChar_Handler> ().SetTrigger_AIAnim ();
 		}
 		else
 		{
 			AIChar_Generator.myScript.mg_CurrentAIChar.GetComponent<AIChar_Handler> ().m_AIState = e_AIState.AI_Kick_HighR1;
-			SetTrigger_AIAnim ();
+			AIChar_Generator.myScript.mg_CurrentAIChar.GetComponent<AIChar_Handler> ().SetTrigger_AIAnim ();
 		}
 	}
 
@@ -353,11 +353,11 @@ public class AIChar_Handler : MonoBehaviour
 		                      GetComponent<AIChar_Handler> ().AI_FightPos.transform.position) != 0)
 		{
 			StopCoroutine ("Start_Fight");
-			if (m_AIState != e_AIState.AI_Hit_HighLeft_Med ||
-			    m_AIState != e_AIState.AI_Hit_HighRight_Med ||
-			    m_AIState != e_AIState.AI_Hit_HighLeft_Weak ||
-			    m_AIState != e_AIState.AI_Hit_HighRight_Weak ||
-			    m_AIState != e_AIState.AI_Hit_SuperPunch ||
+			if (m_AIState != e_AIState.AI_Hit_HighLeft_Med &&
+			    m_AIState != e_AIState.AI_Hit_HighRight_Med &&
+			    m_AIState != e_AIState.AI_Hit_HighLeft_Weak &&
+			    m_AIState != e_AIState.AI_Hit_HighRight_Weak &&
+			    m_AIState != e_AIState.AI_Hit_SuperPunch &&
 			    m_AIState != e_AIState.AI_Dead)
 			{
 				AIChar_Generator.myScript.mg_CurrentAIChar.GetComponent<AIChar_Handler> ().m_AIState = e_AIState.AI_Walk;

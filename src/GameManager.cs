@@ -294,15 +294,15 @@ public class GameManager : MonoBehaviour
 
     public void Check_SuperPowers()
     {
-        if (PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) >= 5)
+        if (PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) > 5 && PlayerPrefs.GetInt(MyGamePrefs.UnlockedPowerUps) < 1)
         {
             PlayerPrefs.SetInt(MyGamePrefs.UnlockedPowerUps, 1);
         }
-        if (PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) >= 9)
+        if (PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) > 9 && PlayerPrefs.GetInt(MyGamePrefs.UnlockedPowerUps) < 2)
         {
             PlayerPrefs.SetInt(MyGamePrefs.UnlockedPowerUps, 2);
         }
-        if (PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) >= 13)
+        if (PlayerPrefs.GetInt(MyGamePrefs.Selected_Level) > 13 && PlayerPrefs.GetInt(MyGamePrefs.UnlockedPowerUps) < 3)
         {
             PlayerPrefs.SetInt(MyGamePrefs.UnlockedPowerUps, 3);
         }

@@ -85,7 +85,7 @@ public class InstatiateAI : MonoBehaviour
 												AttackingAI.Add (WaitingAIL [0]);
 												WaitingAIL.Remove (WaitingAIL [0]);
 												LWaitpos [temp].GetComponent<WaitPos> ().CurrentObj = null;
-												AttackingAI [0].GetComponent<AIChar_Handler> ().MoveTo_Attackpos (AIChar_Generator.myScript.AI_FightPosR.transform);
+												AttackingAI [AttackingAI.Count - 1].GetComponent<AIChar_Handler> ().MoveTo_Attackpos (AIChar_Generator.myScript.AI_FightPosR.transform);
 										}
 								}
 						} else {
@@ -96,7 +96,7 @@ public class InstatiateAI : MonoBehaviour
 								AttackingAI.Add (LWaitpos [ran].GetComponent<WaitPos> ().CurrentObj);
 								WaitingAIL.Remove (LWaitpos [ran].GetComponent<WaitPos> ().CurrentObj);
 								LWaitpos [ran].GetComponent<WaitPos> ().CurrentObj = null;
-								AttackingAI [0].GetComponent<AIChar_Handler> ().MoveTo_Attackpos (AIChar_Generator.myScript.AI_FightPosR.transform);
+								AttackingAI [AttackingAI.Count - 1].GetComponent<AIChar_Handler> ().MoveTo_Attackpos (AIChar_Generator.myScript.AI_FightPosR.transform);
 						}
 				}
 		}
@@ -113,7 +113,7 @@ public class InstatiateAI : MonoBehaviour
 												AttackingAI.Add (WaitingAIR [0]);
 												WaitingAIR.Remove (WaitingAIR [0]);
 												RWaitpos [temp].GetComponent<WaitPos> ().CurrentObj = null;
-												AttackingAI [0].GetComponent<AIChar_Handler> ().MoveTo_Attackpos (AIChar_Generator.myScript.AI_FightPosR.transform);
+												AttackingAI [AttackingAI.Count - 1].GetComponent<AIChar_Handler> ().MoveTo_Attackpos (AIChar_Generator.myScript.AI_FightPosR.transform);
 										}
 								}
 						} else {
@@ -124,7 +124,7 @@ public class InstatiateAI : MonoBehaviour
 								AttackingAI.Add (RWaitpos [ran].GetComponent<WaitPos> ().CurrentObj);
 								WaitingAIR.Remove (RWaitpos [ran].GetComponent<WaitPos> ().CurrentObj);
 								RWaitpos [ran].GetComponent<WaitPos> ().CurrentObj = null;
-								AttackingAI [0].GetComponent<AIChar_Handler> ().MoveTo_Attackpos (AIChar_Generator.myScript.AI_FightPosR.transform);
+								AttackingAI [AttackingAI.Count - 1].GetComponent<AIChar_Handler> ().MoveTo_Attackpos (AIChar_Generator.myScript.AI_FightPosR.transform);
 						}
 				}
 		}

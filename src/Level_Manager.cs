@@ -31,7 +31,7 @@ public class Level_Manager : MonoBehaviour
 	    }
 
 		if (Is_Test) {
-			mg_Levels [mi_CurrentLevel-1].SetActive (true);
+			mg_Levels [mi_CurrentLevel].SetActive (true);
 	    }else{
 			mi_CurrentLevel = PlayerPrefs.GetInt (MyGamePrefs.Selected_Level) - 1;
 			for (int i = 0; i < mg_Levels.Length; i++) {

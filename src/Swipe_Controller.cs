@@ -7,7 +7,7 @@ public class Swipe_Controller : MonoBehaviour
 	private Vector2 firstPressPos;
 	private Vector2 secondPressPos;
 	private Vector2 currentSwipe;
-	private float SwipeLength;
+	private float SwipeLength = 100f;
     public Touchpad Touch_Pad;
     public Swipe Swipe_Direction;
     public Tap Tap_Status;
@@ -242,7 +242,7 @@ public class Swipe_Controller : MonoBehaviour
                     }
                      
                 }
-                if (TouchTime >= -0.15f)
+                else if (TouchTime >= -0.15f)
                 {
                     if (Input.mousePosition.x > Screen.width / 2)
                     {

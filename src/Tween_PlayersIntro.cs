@@ -56,6 +56,7 @@ public class Tween_PlayersIntro : MonoBehaviour
     }
     public void Out_AllIntro()
     {
+        CancelInvoke("SetTimeScale");
         Time.timeScale = 1f;
         for (int i = 0; i < Panels.Length; i++)
         {

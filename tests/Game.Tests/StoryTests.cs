@@ -34,17 +34,27 @@ public class StoryTests : GameTest
         Assert.True(done(), "waited " + seconds + " s");
     }
 
+    /// <summary>A finger down and up within two frames, from x to x2 (or the same x).</summary>
+    void Quick(float x, float y, float x2 = float.NaN)
+    {
+        Input.Feed(TouchPhase.Began, x, 360);
+        Input.Feed(TouchPhase.Ended, float.IsNaN(x2) ? x : x2, y);
+        Do("wait 0.1");
+    }
+
     void Punch() { Do(Right ? "touch 900 360" : "touch 300 360", "wait 0.6"); }
     void Kill() { GameObject ai = AI; for (int i = 0; i < 20 && AI == ai; i++) Punch(); }
     void Die() { Until(() => Health == 0); Do("wait 1.5"); }
 
     /// <summary>A gesture: the move it starts, and what it takes off the current AI (again if an AI's blow cut it short).</summary>
-    void Move(string gesture, string move, float damage)
+    void Move(string gesture, string move, float damage) { Move(() => Do(gesture), move, damage); }
+
+    void Move(Action gesture, string move, float damage)
     {
         for (int tries = 0; ; tries++)
         {
             float before = AIHealth, life = Health;
-            Do(gesture);
+            gesture();
             string state = PlayerController.myScript.PlayerState.ToString();
             Do("wait 0.5");
             if (before - AIHealth != damage && Health < life && tries < 3) continue;
@@ -57,7 +67,8 @@ public class StoryTests : GameTest
     [Fact]
     public void LevelStartPlaysTheThemeIntroOnceThenTheLevelsFighterWithItsUpgrades()
     {
-        Play(5, 3f, (MyGamePrefs.Upgrade_StaminaM, 4), (MyGamePrefs.Upgrade_PunchvalSuperMan, 2), (MyGamePrefs.Upgrade_JacketsM_Sel, 3));
+        Play(5, 3f, (MyGamePrefs.Upgrade_StaminaM, 4), (MyGamePrefs.Upgrade_PunchvalSuperMan, 2), (MyGamePrefs.Upgrade_JacketsM_Sel, 3),
+            (MyGamePrefs.UnlockedPowerUps, 3));
         Assert.Contains("open: ThemeName", Show());
         Assert.DoesNotContain("fighters:", Show());
 
@@ -67,13 +78,19 @@ public class StoryTests : GameTest
         Assert.Equal("SuperMan_Jacket2", UpgradeInGame.myScript.mg_SuperMan.GetComponent<SkinnedMeshRenderer>().material.name);
         Assert.Equal(1f, gm.PlayerStaminaBar.fillAmount, 3);
         Assert.Contains("Text_PlayerName=\"i-Man\", Text_Kills=\"0/3\"", Show());
-        Assert.Equal(new[] { true, false, false }, gm.Btn_SuperPowers.Select(b => b.activeInHierarchy));
+        Assert.Equal(new[] { true, true, true }, gm.Btn_SuperPowers.Select(b => b.activeInHierarchy));   // a replay keeps all three
         Punch();
         Assert.Equal(80f, AIHealth);   // 10 + 5 per punch upgrade
 
+        PlayerPrefs.SetInt(MyGamePrefs.UnlockedPowerUps, 0);
         Do("tap GameManager.BtnAct_PauseIn", "tap GameManager.BtnAct_RetryPause", "wait 2");
         Assert.DoesNotContain("ThemeName", Show());
         Assert.Contains("fighters: AI_", Show());
+        Assert.All(GameManager.myScript.Btn_SuperPowers, b => Assert.False(b.activeInHierarchy));   // the first power comes with the win
+        for (int i = 0; i < 3; i++) Kill();
+        Do("wait 3");
+        Assert.Contains("PowerUnlocked_Punch", Show());
+        Assert.Equal(1, PlayerPrefs.GetInt(MyGamePrefs.UnlockedPowerUps));
     }
 
     /// <summary>Every move towards an AI on the given side (five hits in a row first), and two away from it.</summary>
@@ -99,6 +116,8 @@ public class StoryTests : GameTest
         bool right = Right;
         Move(right ? "touch 900 360" : "touch 300 360", "Puch_R1", 10);
         Assert.Contains("MainText(Clone)=\"+10\", MainText2(Clone)=\"Hit 1\"", Show());
+        Move(() => Quick(right ? 900 : 300, 360, 600), "Kick_MidR1", 0);   // a quick swipe away is no punch too
+        Move(() => Quick(right ? 300 : 900, 361), "Puch_", 0);   // a tap that slips a pixel is a tap
         Do("wait 3");
         Strikes(right);
         Assert.Equal(1, GameManager.myScript.StarCount);
@@ -140,6 +159,15 @@ public class StoryTests : GameTest
         Play(10, 8f, (MyGamePrefs.Upgrade_PunchvalSpider, 5), (MyGamePrefs.Upgrade_StaminaM2, 5));
         int coins = Coins;
         Assert.DoesNotContain("BossBar", Show());
+        Kill();
+        for (int i = 0; i < 300 && Math.Abs(AI.transform.position.x) > 2.7f; i++) Do("wait 0.03");   // the next AI on its way in
+        AIChar_Handler next = AI.GetComponent<AIChar_Handler>();
+        Do(Right ? "touch 900 360" : "touch 300 360");
+        for (int i = 0; i < 20 && !next.m_AIState.ToString().StartsWith("AI_Hit"); i++) Do("wait 0.03");
+        float x = AI.transform.position.x;
+        Do("wait 0.1");
+        Assert.StartsWith("AI_Hit", next.m_AIState.ToString());   // it takes the blow where it stands
+        Assert.Equal(x, AI.transform.position.x);
         for (int i = 0; i < 40 && !AI.GetComponent<AIChar_Handler>().mb_BossChar; i++) Punch();
         Assert.Contains("open: HUD, BossBar\ntexts: Text_PlayerName=\"Mr.Mask\", Text_Kills=\"5/5\"", Show());
         for (int i = 0; i < 20 && AIHealth > 35; i++) Punch();
@@ -217,7 +245,7 @@ public class StoryTests : GameTest
     public void PowersFillStrikeAndRefillAndHealthAndShieldPacksHelpOnce()
     {
         Play(13, 8f, (MyGamePrefs.Upgrade_HealthvalSpider, 3), (MyGamePrefs.Upgrade_ShieldvalSpider, 3),
-            (MyGamePrefs.Upgrade_StaminaM2, 3), (MyGamePrefs.Upgrade_HealthUpSpider, 2));
+            (MyGamePrefs.Upgrade_StaminaM2, 3), (MyGamePrefs.Upgrade_HealthUpSpider, 2), (MyGamePrefs.UnlockedPowerUps, 3));
         Do("tap GameManager.FillHealth");   // only at half health or below
         Assert.Equal(3, PlayerPrefs.GetInt(MyGamePrefs.Upgrade_HealthvalSpider));
         GameObject[] buttons = GameManager.myScript.Btn_SuperPowers;
