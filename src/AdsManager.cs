@@ -264,8 +264,8 @@ public class AdsManager : ReadXML {
         if (!string.IsNullOrEmpty(promoSuccessCode) && enteredCode.ToLower().Equals(promoSuccessCode.ToLower()))
         {
             // Redeemed codes are kept as one string joined by underscores, for example "_A_B", so
-            // a code already in it is refused.
-            if(!PlayerPrefs.GetString("PromoSuccessCodes", string.Empty).Contains("_" + promoSuccessCode))
+            // a code already in it, whole between two underscores, is refused.
+            if(!(PlayerPrefs.GetString("PromoSuccessCodes", string.Empty) + "_").Contains("_" + promoSuccessCode + "_"))
             {
                 PlayerPrefs.SetString("PromoSuccessCodes", PlayerPrefs.GetString("PromoSuccessCodes") + "_" + promoSuccessCode);
                 PromoSuccess();

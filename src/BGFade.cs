@@ -50,7 +50,7 @@ public class BGFade : MonoBehaviour
             "easetype", iTween.EaseType.linear,
             "onupdate", "ChangeAlpha",
             "oncompletetarget", gameObject));
-        StartCoroutine(ChangeBG(2f));
+        StartCoroutine("ChangeBG", 2f);
     }
 
     public void Stop_Fade()

@@ -76,16 +76,17 @@ public class MenuManager : MonoBehaviour
             RS_SetPrefsHash.myScript.SetHashPrefs_Int(MyGamePrefs.TotalCoins, 0);
         }
 
-        // Reads the unlocked level straight from PlayerPrefs; for example, level 3 is in
-        // Male1Levels so Players[0] is shown, while level 4 is not, so both players stay hidden.
+        // Reads the unlocked level straight from PlayerPrefs and shows its fighter, as
+        // LevelSelManager does: level 3 is in Male1Levels so Players[1] is shown, level 4 is not,
+        // so Players[0] is.
         if (MyGamePrefs.Male1Levels.Contains(PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels)))
         {
-            UpgradeManager.myScript.Players[0].gameObject.SetActive(true);
-            UpgradeManager.myScript.Players[1].gameObject.SetActive(false);
+            UpgradeManager.myScript.Players[0].gameObject.SetActive(false);
+            UpgradeManager.myScript.Players[1].gameObject.SetActive(true);
         }
         else
         {
-            UpgradeManager.myScript.Players[0].gameObject.SetActive(false);
+            UpgradeManager.myScript.Players[0].gameObject.SetActive(true);
             UpgradeManager.myScript.Players[1].gameObject.SetActive(false);
         }
 

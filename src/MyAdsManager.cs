@@ -57,6 +57,11 @@ public class MyAdsManager : MonoBehaviour {
         PlayGameServicesHandler.PlayGamesSignInEvent += AuthenticationResponse;
     }
 
+    private void OnDestroy()
+    {
+        PlayGameServicesHandler.PlayGamesSignInEvent -= AuthenticationResponse;
+    }
+
     // Use this for initialization
     void Start() {
         // TotalCoins holds a PlayerPrefs key name, not a balance; Add_Coins and Get_Coins read and

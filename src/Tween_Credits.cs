@@ -19,7 +19,7 @@ public class Tween_Credits : MonoBehaviour
     {
         for (int i = 0; i < Btns.Length; i++)
         {
-            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", ((i + 1) / 10), "easeType", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", ((i + 1) / 10f), "easeType", iTween.EaseType.linear, "islocal", true));
         }
     }
 }

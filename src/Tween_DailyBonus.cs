@@ -21,7 +21,7 @@ public class Tween_DailyBonus : MonoBehaviour
     {       
         for (int i = 0; i < Btns.Length; i++)
         {
-            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", ((i + 1) / 10), "easeType", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", ((i + 1) / 10f), "easeType", iTween.EaseType.linear, "islocal", true));
         }
         UtilityRS.myScript.SetActiveWithDelay(BlackAlpha, false, 0.2f);
     }

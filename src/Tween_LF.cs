@@ -98,7 +98,7 @@ public class Tween_LF : MonoBehaviour
         AlphaScript.AlphFade(BlackAlpha, 0f, 0.2f, 0, iTween.EaseType.linear, false);
         for (int i = 0; i < Btns.Length; i++)
         {
-            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", ((i + 1) / 10), "easeType", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", ((i + 1) / 10f), "easeType", iTween.EaseType.linear, "islocal", true));
         }
     }
 }

@@ -37,7 +37,7 @@ public class Tween_Menu : MonoBehaviour
 
         for (int i = 0; i < Btns.Length; i++)
         {
-            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.2f, "delay", (i + 1) / 10, "easeType", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.2f, "delay", (i + 1) / 10f, "easeType", iTween.EaseType.linear, "islocal", true));
         }
     }
     public void Tween_DirectMenu()
@@ -56,7 +56,7 @@ public class Tween_Menu : MonoBehaviour
     {
         iTween.ScaleTo(Ttl.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", 0.0f, "easeType", iTween.EaseType.linear, "islocal", true));
         iTween.ScaleTo(SpiderMan.gameObject, iTween.Hash("y", 0, "time", 0.1f, "delay", 0.0f, "easeType", iTween.EaseType.linear, "islocal", true));
-        iTween.MoveTo(SuperMan.gameObject, iTween.Hash("x", -379, "y", -275.1f, "time", 0.1f, "delay", 0, "easeType", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
+        iTween.MoveTo(SuperMan.gameObject, iTween.Hash("x", -379, "y", -275.1f, "time", 0.1f, "delay", 0, "easeType", iTween.EaseType.linear, "looptype", iTween.LoopType.none, "islocal", true));
         iTween.ScaleTo(SuperMan.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", 0.0f, "easeType", iTween.EaseType.linear, "islocal", true));
         iTween.MoveTo(Btn_Play.gameObject, iTween.Hash("y", -1500, "time", 0.0f, "delay", 0.0f, "easeType", iTween.EaseType.linear, "islocal", true));
         for (int i = 0; i < Btns.Length - 1; i++)

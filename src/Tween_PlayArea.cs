@@ -77,7 +77,7 @@ public class Tween_PlayArea : MonoBehaviour
         AlphaScript.AlphFade(BlackAlpha, 0.0f, 0.2f, 0.0f, iTween.EaseType.linear, false);
         for (int i = 0; i < Btns.Length; i++)
         {
-            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", (i + 1) / 10, "easeType", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", (i + 1) / 10f, "easeType", iTween.EaseType.linear, "islocal", true));
         }
     }
 }

@@ -30,7 +30,7 @@ public class Tween_Set : MonoBehaviour
         iTween.ScaleTo(SuperMan.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", 0.0f, "easeType", iTween.EaseType.linear, "islocal", true));
         for (int i = 0; i < Btns.Length; i++)
         {
-            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", (i + 1) / 10, "easeType", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", (i + 1) / 10f, "easeType", iTween.EaseType.linear, "islocal", true));
         }
     }
 }

@@ -45,7 +45,7 @@ public class Tween_UpgradeM : MonoBehaviour
         UpgradeManager.myScript.Check_SelectionBtns(false);
         for (int i = 0; i < Btns.Length; i++)
         {
-            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", (i + 1) / 50, "easeType", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1f, "delay", (i + 1) / 50f, "easeType", iTween.EaseType.linear, "islocal", true));
         }
         iTween.MoveTo(Player.gameObject, iTween.Hash("x", -100, "time", 0.25f, "delay", 0, "easeType", iTween.EaseType.linear, "islocal", true));
         UpgradeManager.myScript.Check_UpgradeTypeM(10);

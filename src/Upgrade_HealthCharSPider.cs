@@ -33,6 +33,11 @@ public class Upgrade_HealthCharSPider : MonoBehaviour {
 	public void Set_CurrentHealthUpgrade () {
 		CurrentHealthUpval = PlayerPrefs.GetInt (MyGamePrefs.Upgrade_HealthUpSpider);
 		FillBar_Green.fillAmount = BarUpgradeValues [CurrentHealthUpval];
+		if (CurrentHealthUpval < 5) {
+			FillBar_Red.fillAmount = BarUpgradeValues [CurrentHealthUpval + 1];
+		} else {
+			FillBar_Red.fillAmount = 1;
+		}
 		Text_HealthUpValue.text = "" + ((CurrentHealthUpval + 1) * 2) + "/12";
 		UpgradeManager.myScript.Check_UpgradeTypeM2 (5);
 		Check_HealthUpgrade ();

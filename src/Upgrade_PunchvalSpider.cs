@@ -42,6 +42,14 @@ public class Upgrade_PunchvalSpider : MonoBehaviour
     {
         CurrentPunchval = PlayerPrefs.GetInt(MyGamePrefs.Upgrade_PunchvalSpider);
         FillBar_Green.fillAmount = BarUpgradeValues[CurrentPunchval];
+        if (CurrentPunchval < 5)
+        {
+            FillBar_Red.fillAmount = BarUpgradeValues[CurrentPunchval + 1];
+        }
+        else
+        {
+            FillBar_Red.fillAmount = 1;
+        }
         Text_StaminaValue.text = string.Empty + ((CurrentPunchval + 1) * 2) + "/12";
         UpgradeManager.myScript.Check_UpgradeTypeM2(2);
         Check_PunchVal();

@@ -36,6 +36,14 @@ public class Upgrade_StaminaM2 : MonoBehaviour {
 		CurrentStamina = PlayerPrefs.GetInt ( MyGamePrefs.Upgrade_StaminaM2);
 
 		FillBar_Green.fillAmount = BarUpgradeValues [CurrentStamina] ;
+		if(CurrentStamina < 5)
+		{
+			FillBar_Red.fillAmount = BarUpgradeValues [CurrentStamina + 1];
+		}
+		else
+		{
+			FillBar_Red.fillAmount = 1 ;
+		}
 		Text_StaminaValue.text = string.Empty + (( CurrentStamina + 1 ) * 2) + "/12" ;
 
 		UpgradeManager.myScript.Check_UpgradeTypeM2 (0);

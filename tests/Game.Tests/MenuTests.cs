@@ -38,6 +38,8 @@ public class MenuTests : GameTest
         Assert.False(menu.BlackAlpha.activeSelf);
         Assert.Equal(3, MenuManager.myScript.Text_TotalCash.Length);
         Assert.All(MenuManager.myScript.Text_TotalCash, t => Assert.Equal("1234", t.text));
+        GameObject[] fighters = UpgradeManager.myScript.Players;
+        Assert.Equal((true, false), (fighters[0].activeSelf, fighters[1].activeSelf));   // level 1's fighter: Spider
     }
 
     [Fact]
