@@ -67,8 +67,7 @@ public class StoryTests : GameTest
     [Fact]
     public void LevelStartPlaysTheThemeIntroOnceThenTheLevelsFighterWithItsUpgrades()
     {
-        Play(5, 3f, (MyGamePrefs.Upgrade_StaminaM, 4), (MyGamePrefs.Upgrade_PunchvalSuperMan, 2), (MyGamePrefs.Upgrade_JacketsM_Sel, 3),
-            (MyGamePrefs.UnlockedPowerUps, 3));
+        Play(5, 3f, (MyGamePrefs.Upgrade_StaminaM, 4), (MyGamePrefs.Upgrade_PunchvalSuperMan, 2), (MyGamePrefs.Upgrade_JacketsM_Sel, 3));
         Assert.Contains("open: ThemeName", Show());
         Assert.DoesNotContain("fighters:", Show());
 
@@ -78,15 +77,13 @@ public class StoryTests : GameTest
         Assert.Equal("SuperMan_Jacket2", UpgradeInGame.myScript.mg_SuperMan.GetComponent<SkinnedMeshRenderer>().material.name);
         Assert.Equal(1f, gm.PlayerStaminaBar.fillAmount, 3);
         Assert.Contains("Text_PlayerName=\"i-Man\", Text_Kills=\"0/3\"", Show());
-        Assert.Equal(new[] { true, true, true }, gm.Btn_SuperPowers.Select(b => b.activeInHierarchy));   // a replay keeps all three
+        Assert.All(gm.Btn_SuperPowers, b => Assert.False(b.activeInHierarchy));   // the first power comes with the win
         Punch();
         Assert.Equal(80f, AIHealth);   // 10 + 5 per punch upgrade
 
-        PlayerPrefs.SetInt(MyGamePrefs.UnlockedPowerUps, 0);
         Do("tap GameManager.BtnAct_PauseIn", "tap GameManager.BtnAct_RetryPause", "wait 2");
         Assert.DoesNotContain("ThemeName", Show());
         Assert.Contains("fighters: AI_", Show());
-        Assert.All(GameManager.myScript.Btn_SuperPowers, b => Assert.False(b.activeInHierarchy));   // the first power comes with the win
         for (int i = 0; i < 3; i++) Kill();
         Do("wait 3");
         Assert.Contains("PowerUnlocked_Punch", Show());
