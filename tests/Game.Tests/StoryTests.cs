@@ -34,11 +34,11 @@ public class StoryTests : GameTest
         Assert.True(done(), "waited " + seconds + " s");
     }
 
-    /// <summary>A finger down and up within two frames, from x to x2 (or the same x).</summary>
-    void Quick(float x, float y, float x2 = float.NaN)
+    /// <summary>A finger down at (x1, y1) and up at (x2, y2) within two frames: a swipe quicker than the start's.</summary>
+    void Quick(float x1, float y1, float x2, float y2)
     {
-        Input.Feed(TouchPhase.Began, x, 360);
-        Input.Feed(TouchPhase.Ended, float.IsNaN(x2) ? x : x2, y);
+        Input.Feed(TouchPhase.Began, x1, y1);
+        Input.Feed(TouchPhase.Ended, x2, y2);
         Do("wait 0.1");
     }
 
@@ -113,8 +113,9 @@ public class StoryTests : GameTest
         bool right = Right;
         Move(right ? "touch 900 360" : "touch 300 360", "Puch_R1", 10);
         Assert.Contains("MainText(Clone)=\"+10\", MainText2(Clone)=\"Hit 1\"", Show());
-        Move(() => Quick(right ? 900 : 300, 360, 600), "Kick_MidR1", 0);   // a quick swipe away is no punch too
-        Move(() => Quick(right ? 300 : 900, 361), "Puch_", 0);   // a tap that slips a pixel is a tap
+        float near = right ? 900 : 300, far = right ? 300 : 900;
+        Move(() => Quick(near, 360, 600, 360), "Kick_MidR1", 0);   // a quick swipe away is no punch too
+        Move(() => Quick(far, 360, far, 361), "Puch_", 0);   // a tap that slips a pixel is a tap
         Do("wait 3");
         Strikes(right);
         Assert.Equal(1, GameManager.myScript.StarCount);
