@@ -29,7 +29,7 @@ public static class GameStart
     public static void Boot(string dataFolder)
     {
         Engine.Reset();
-        B.Panels.Clear();
+        SceneParts.Panels.Clear();
         PlayerPrefs.DataFolder = dataFolder;
         Animator.StateEntered = Contacts.OnStateEntered;
         Engine.RegisterScene("Menu", MenuScene.Build);
@@ -44,7 +44,7 @@ public static class GameStart
     /// <summary>What lives across scenes on the phone: the ad, billing, sign-in and phone layers and the game's own managers.</summary>
     static void Persistent()
     {
-        GameObject go = B.Obj("AdsManager");
+        GameObject go = SceneParts.Obj("AdsManager");
         go.AddComponent<AdsManager>();
         go.AddComponent<MyAdsManager>();
         go.AddComponent<AndroidExternalInterfaceHandler>();
@@ -73,7 +73,7 @@ public static class GameStart
         switch (w[0])
         {
             case "quit": PlayerPrefs.Save(); return false;
-            case "wait": Engine.Run(F(w[1])); break;
+            case "wait": Engine.Run(Number(w[1])); break;
             case "show": Engine.Print(Show()); break;
             case "tap": Tap(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); Engine.Frame(); break;
             case "answer":
@@ -83,12 +83,12 @@ public static class GameStart
                 Engine.Frame();
                 break;
             case "touch":
-                Input.Feed(TouchPhase.Began, F(w[1]), F(w[2]));
-                Input.Feed(TouchPhase.Ended, F(w[1]), F(w[2]));
+                Input.Feed(TouchPhase.Began, Number(w[1]), Number(w[2]));
+                Input.Feed(TouchPhase.Ended, Number(w[1]), Number(w[2]));
                 Settle();
                 break;
             case "swipe":
-                float x1 = F(w[1]), y1 = F(w[2]), x2 = F(w[3]), y2 = F(w[4]);
+                float x1 = Number(w[1]), y1 = Number(w[2]), x2 = Number(w[3]), y2 = Number(w[4]);
                 Input.Feed(TouchPhase.Began, x1, y1);
                 for (int i = 1; i <= 6; i++) Input.Feed(TouchPhase.Moved, x1 + (x2 - x1) * i / 6, y1 + (y2 - y1) * i / 6);
                 Input.Feed(TouchPhase.Ended, x2, y2);
@@ -99,7 +99,7 @@ public static class GameStart
         return true;
     }
 
-    static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+    static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
     static void Settle()
     {
@@ -143,7 +143,7 @@ public static class GameStart
     /// <summary>The scene, the coins, the open panels and popups, and the texts on screen.</summary>
     public static string Show()
     {
-        var open = B.Panels.Where(Visible).Select(p => p.name);
+        var open = SceneParts.Panels.Where(Visible).Select(p => p.name);
         var texts = Engine.AllObjects().Where(Visible).Select(g => g.GetComponent<Text>())
             .Where(t => t != null && !string.IsNullOrEmpty(t.text)).Select(t => t.name + "=\"" + t.text.Replace("\n", " ") + "\"");
         var fighters = Engine.AllObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<AIChar_Handler>()).Where(a => a != null)

@@ -8,14 +8,14 @@ static class LoadingScene
 {
     public static void Build()
     {
-        GameObject root = B.Obj("LoadingCanvas");
+        GameObject root = SceneParts.Obj("LoadingCanvas");
         root.AddComponent<LoadingManager>();
         // CheckLoadingBG.Awake switches on one of these: [0] SuperMan, [1] Lara, [2] Spider.
-        GameObject[] bgs = { B.Page("LoadingSuperMan", root), B.Page("LoadingLara", root), B.Page("LoadingSpider", root) };
+        GameObject[] bgs = { SceneParts.Page("LoadingSuperMan", root), SceneParts.Page("LoadingLara", root), SceneParts.Page("LoadingSpider", root) };
         foreach (GameObject bg in bgs)
         {
-            B.Image(bg.name + "Picture", bg);
-            B.Text("LoadingText", bg, "Loading...");
+            SceneParts.Image(bg.name + "Picture", bg);
+            SceneParts.Text("LoadingText", bg, "Loading...");
         }
         root.AddComponent<CheckLoadingBG>().LoadingBG = bgs;
     }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class B
+static class SceneParts
 {
     /// <summary>Objects that `show` lists as open while they are active and not scaled to 0.</summary>
     public static readonly List<GameObject> Panels = new List<GameObject>();
