@@ -57,8 +57,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Transform parent)
         {
-            GameObject go = Engine.Clone((original as GameObject) ?? ((Component)original).gameObject, parent);
-            return go;
+            return Engine.Clone((original as GameObject) ?? ((Component)original).gameObject, parent);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 5: buying, unlocking and equipping each fighter's upgrades, played through the menu.</summary>
+/// <summary>Buying, unlocking and equipping each fighter's upgrades, played through the menu.</summary>
 public class UpgradeTests : GameTest
 {
     /// <summary>Past the tutorial and the welcome popup, with the given coins, on the main menu.</summary>
