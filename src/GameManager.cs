@@ -75,8 +75,6 @@ public class GameManager : MonoBehaviour
     public bool mb_UsedHealth;
     public bool mb_UsedShield;
 
-    static Dictionary<string, int> gd;
-
     // Use this for initialization
     void Awake()
     {

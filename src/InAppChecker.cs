@@ -16,7 +16,6 @@ public class InAppChecker : MonoBehaviour
 	public GameObject [] Btn_Bundle4;
 	public GameObject [] Btn_Bundle5;
 	public GameObject [] Btn_Bundle6;
-	static Dictionary<string, int> ge;
 
 
 		void Awake()
