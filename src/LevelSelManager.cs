@@ -18,7 +18,7 @@ public class LevelSelManager : MonoBehaviour
 	// Use this for initialization
 	public void CreatLevels () 
 	{
-		for (int i = TotalLevels, j = 0; j < i; j++) 
+		for (int j = 0; j < TotalLevels; j++) 
 		{
 			GameObject obj = Instantiate (LevelObj,LevelSet.transform) as GameObject;
 			obj.GetComponent<LevelDetails> ().LevelNo = j + 1;

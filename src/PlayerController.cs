@@ -309,7 +309,7 @@ public class PlayerController : MonoBehaviour
 	{
 		if(PlayerState == PlayerAnimStates.UpperCut_R)
 		{
-			GameObject PunchExplo = Instantiate(GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity) as GameObject;							
+			GameObject PunchExplo = Instantiate(GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity);							
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().col = AIChar_Generator.myScript.mg_CurrentAIChar.transform.gameObject.GetComponentInChildren<Collider>();		
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().ApplyHit();					
 			Destroy(PunchExplo,1);	
@@ -337,7 +337,7 @@ public class PlayerController : MonoBehaviour
 	{
 		if(PlayerState == PlayerAnimStates.UpperCut_L)
 		{
-			GameObject PunchExplo = Instantiate(GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity) as GameObject;
+			GameObject PunchExplo = Instantiate(GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity);
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().col = AIChar_Generator.myScript.mg_CurrentAIChar.transform.gameObject.GetComponentInChildren<Collider>();			
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().ApplyHit();						
 			Destroy(PunchExplo,1);
@@ -368,7 +368,7 @@ public class PlayerController : MonoBehaviour
 	{
 		if(PlayerState == PlayerAnimStates.MidUpperCut_R)
 		{
-			GameObject PunchExplo = Instantiate(GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity) as GameObject;							
+			GameObject PunchExplo = Instantiate(GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity);							
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().col = AIChar_Generator.myScript.mg_CurrentAIChar.transform.gameObject.GetComponentInChildren<Collider>();		
 			PlayerHitObj_HandR.GetComponent<Player_CollisionHandler>().ApplyHit();					
 			Destroy(PunchExplo,1);	
@@ -396,7 +396,7 @@ public class PlayerController : MonoBehaviour
 	{
 		if(PlayerState == PlayerAnimStates.MidUpperCut_L)
 		{
-			GameObject PunchExplo = Instantiate(GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity) as GameObject;
+			GameObject PunchExplo = Instantiate(GameManager.myScript.mg_PlayerHitFX, PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().mg_EmmisionPos.transform.position, Quaternion.identity);
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().col = AIChar_Generator.myScript.mg_CurrentAIChar.transform.gameObject.GetComponentInChildren<Collider>();			
 			PlayerHitObj_HandL.GetComponent<Player_CollisionHandler>().ApplyHit();						
 			Destroy(PunchExplo,1);

@@ -14,7 +14,7 @@ public class Tween_RandyPopUp : MonoBehaviour
         AlphaScript.AlphFade(BlackAlpha, 0.95f, 0.5f, 0.0f, iTween.EaseType.linear, true);
         for (int i = 0; i < Btns.Length; i++)
         {
-            iTween.ScaleTo(Btns[i].gameObject.gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.2f, "delay", (i + 0.1) / 10 , "easeType", iTween.EaseType.linear, "islocal", true));
+            iTween.ScaleTo(Btns[i].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.2f, "delay", (i + 0.1) / 10 , "easeType", iTween.EaseType.linear, "islocal", true));
         }
 
         if (SoundsManager.myScript != null)
