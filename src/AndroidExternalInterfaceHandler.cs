@@ -177,7 +177,7 @@ public class AndroidExternalInterfaceHandler : ExternalInterfaceHandler
                     MyAdsManager.myScript.Call_PuchaseCheck(5);
                 }
                 break;
-            // These unlock states pass 0 to 4 in enum order, the values just below the coin packs.
+            // These unlock states pass their products' indices 0 to 4, the values just below the coin packs.
             case eBUTTON_CALL_STATE.UnlockAllLevels:
                 if (MyAdsManager.myScript)
                 {
@@ -313,7 +313,7 @@ public class AndroidExternalInterfaceHandler : ExternalInterfaceHandler
     /// </summary>
     public override void OnPGSRelatedCalls(eBUTTON_CALL_STATE _touchState, int ScoreVal=0)
     {
-        // Like the button dispatcher, this does not change mButtonState or the callback.
+        // Unlike the button dispatcher, this does not change mButtonState or the callback.
         Debug.Log("::" + _touchState);
         switch (_touchState)
         {
